@@ -1,0 +1,11 @@
+namespace CommonUtilities
+{
+    /// <summary>
+    /// Names the operations on the user-defined field dictionary; only these two are listed.
+    /// </summary>
+    public enum UDFDictionaryQuery
+    {
+        AddNewField,
+        GetFieldsbyFieldName
+    }
+}
