@@ -435,7 +435,7 @@ namespace BusinessLogicLayer
 		private void Calculate_Lng()
 		{
 
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.Longitude.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.Lng.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -450,7 +450,7 @@ namespace BusinessLogicLayer
 				Lng = double.Parse(Lng.ToString("#0.######"));
 				if (Lng != 0)
 				{
-					UpdateValuesToCalculated_Data(Parcel.Longitude.ToString(), Lng.ToString());
+					UpdateValuesToCalculated_Data(Parcel.Lng.ToString(), Lng.ToString());
 				}
 			}
 		}
@@ -462,7 +462,7 @@ namespace BusinessLogicLayer
 		private void Calculate_Lat()
 		{
 
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.Latitude.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.Lat.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -473,13 +473,13 @@ namespace BusinessLogicLayer
 				Lat = double.Parse(Lat.ToString("#0.######"));
 				if (Lat != 0)
 				{
-					UpdateValuesToCalculated_Data(Parcel.Latitude.ToString(), Lat.ToString());
+					UpdateValuesToCalculated_Data(Parcel.Lat.ToString(), Lat.ToString());
 				}
 			}
 		}
 		private void Calculate_Price()
 		{
-			Price = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.SqFGrossBldgArea.ToString().ToLower())));
+			Price = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.Price.ToString().ToLower())));
 		}
 		/// <summary>
 		/// Each per-square-foot step is guarded by GBA &gt; 0. When the building area is unknown or
@@ -490,7 +490,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				ExpensePerSF = TotalExpenses / GBA;
-				UpdateValuesToCalculated_Data(IncExp.ExpenseperSF.ToString(), ExpensePerSF.ToString());
+				UpdateValuesToCalculated_Data(IncExp.ExpensePerSF.ToString(), ExpensePerSF.ToString());
 			}
 		}
 
@@ -504,7 +504,7 @@ namespace BusinessLogicLayer
 			{
 				ExpensePerUnit = TotalExpenses / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(IncExp.ExpenseperUnit.ToString(), ExpensePerUnit.ToString());
+				UpdateValuesToCalculated_Data(IncExp.ExpensePerUnit.ToString(), ExpensePerUnit.ToString());
 			}
 		}
 
@@ -526,7 +526,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				NOIPerSF = NOI / GBA;
-				UpdateValuesToCalculated_Data(IncExp.NOIperSF.ToString(), NOIPerSF.ToString());
+				UpdateValuesToCalculated_Data(IncExp.NOIPerSF.ToString(), NOIPerSF.ToString());
 			}
 		}
 
@@ -569,7 +569,7 @@ namespace BusinessLogicLayer
 			{
 				VacancyCostPerUnit = VacancyCost / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(IncExp.VacancyPerUnit.ToString(), VacancyCostPerUnit.ToString());
+				UpdateValuesToCalculated_Data(IncExp.VacancyCostPerUnit.ToString(), VacancyCostPerUnit.ToString());
 			}
 		}
 
@@ -578,7 +578,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				VacancyCostPerSF = VacancyCost / GBA;
-				UpdateValuesToCalculated_Data(IncExp.VacancyperSF.ToString(), VacancyCostPerSF.ToString());
+				UpdateValuesToCalculated_Data(IncExp.VacancyCostPerSF.ToString(), VacancyCostPerSF.ToString());
 			}
 		}
 
@@ -587,7 +587,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				EGIPerSF = EGI / GBA;
-				UpdateValuesToCalculated_Data(IncExp.EffeGrossIncomeperSF.ToString(), EGIPerSF.ToString());
+				UpdateValuesToCalculated_Data(IncExp.EGIPerSF.ToString(), EGIPerSF.ToString());
 			}
 		}
 
@@ -597,7 +597,7 @@ namespace BusinessLogicLayer
 			{
 				EGIPerUnit = EGI / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(IncExp.EffeGrossIncomeperUnit.ToString(), EGIPerUnit.ToString());
+				UpdateValuesToCalculated_Data(IncExp.EGIPerUnit.ToString(), EGIPerUnit.ToString());
 			}
 		}
 
@@ -607,7 +607,7 @@ namespace BusinessLogicLayer
 			{
 				PGIPerUnit = PGI / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(IncExp.PotGrossIncomeperUnit.ToString(), PGIPerUnit.ToString());
+				UpdateValuesToCalculated_Data(IncExp.PGIPerUnit.ToString(), PGIPerUnit.ToString());
 			}
 		}
 
@@ -616,7 +616,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				PGIPerSF = PGI / GBA;
-				UpdateValuesToCalculated_Data(IncExp.PotGrossIncomeperSF.ToString(), PGIPerSF.ToString());
+				UpdateValuesToCalculated_Data(IncExp.PGIPerSF.ToString(), PGIPerSF.ToString());
 			}
 		}
 		/// <summary>
@@ -650,7 +650,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_NOI()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.NetOperatingIncome.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.NOI.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -659,7 +659,7 @@ namespace BusinessLogicLayer
 				{
 					NOI = 0;
 				}
-				UpdateValuesToCalculated_Data(IncExp.NetOperatingIncome.ToString(), NOI.ToString());
+				UpdateValuesToCalculated_Data(IncExp.NOI.ToString(), NOI.ToString());
 			}
 			else
 			{
@@ -672,13 +672,13 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_PGI()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.PotGrossIncome.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.PGI.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
 				PGI = AnnualRent + OtherIncome;
 
-				UpdateValuesToCalculated_Data(IncExp.PotGrossIncome.ToString(), PGI.ToString());
+				UpdateValuesToCalculated_Data(IncExp.PGI.ToString(), PGI.ToString());
 			}
 			else
 			{
@@ -695,12 +695,12 @@ namespace BusinessLogicLayer
 
 		private void Calculate_UnitCount()
 		{
-			UnitCount = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.Count.ToString().ToLower())));
+			UnitCount = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.UnitCount.ToString().ToLower())));
 		}
 
 		private void Calculate_UnitSF()
 		{
-			UnitSF = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.SquareFootage.ToString().ToLower())));
+			UnitSF = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.UnitSF.ToString().ToLower())));
 		}
 
 		private void Calculate_RentPerSFPerMo()
@@ -708,13 +708,13 @@ namespace BusinessLogicLayer
 			if (UnitSF > 0)
 			{
 				RentPerSFPerMo = RentPerMo / UnitSF;
-				UpdateValuesToCalculated_Data(UnitLse.SquareFootage.ToString(), RentPerSFPerMo.ToString());
+				UpdateValuesToCalculated_Data(UnitLse.RentPerSFPerMo.ToString(), RentPerSFPerMo.ToString());
 			}
 		}
 
 		private void Calculate_RentPerMo()
 		{
-			RentPerMo = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.RentPerMonth.ToString().ToLower())));
+			RentPerMo = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.RentPerMo.ToString().ToLower())));
 		}
 
 
@@ -802,7 +802,7 @@ namespace BusinessLogicLayer
 			{
 				FfeCostsPerUnit = FfeCosts / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(Dev.FFECostsPerUnit.ToString(), FfeCostsPerUnit.ToString());
+				UpdateValuesToCalculated_Data(Dev.FfeCostsPerUnit.ToString(), FfeCostsPerUnit.ToString());
 			}
 		}
 
@@ -812,7 +812,7 @@ namespace BusinessLogicLayer
 			{
 				BuildingImprovsPerUnit = BuildingImprovs / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(Dev.BuildingImprovementsPerUnit.ToString(), BuildingImprovsPerUnit.ToString());
+				UpdateValuesToCalculated_Data(Dev.BuildingImprovsPerUnit.ToString(), BuildingImprovsPerUnit.ToString());
 			}
 		}
 
@@ -842,7 +842,7 @@ namespace BusinessLogicLayer
 			{
 				LandCostPerUnit = LandCosts / NoOfUnits;
 
-				UpdateValuesToCalculated_Data(Dev.LandCostsPerUnit.ToString(), LandCostPerUnit.ToString());
+				UpdateValuesToCalculated_Data(Dev.LandCostPerUnit.ToString(), LandCostPerUnit.ToString());
 			}
 		}
 
@@ -905,7 +905,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				FfeCostsPerSF = FfeCosts / GBA;
-				UpdateValuesToCalculated_Data(Dev.FFECostsPerSF.ToString(), FfeCostsPerSF.ToString());
+				UpdateValuesToCalculated_Data(Dev.FfeCostsPerSF.ToString(), FfeCostsPerSF.ToString());
 			}
 		}
 
@@ -914,7 +914,7 @@ namespace BusinessLogicLayer
 			if (GBA > 0)
 			{
 				BuildingImprovsPerSF = BuildingImprovs / GBA;
-				UpdateValuesToCalculated_Data(Dev.BuildingImprovementsPerSF.ToString(), BuildingImprovsPerSF.ToString());
+				UpdateValuesToCalculated_Data(Dev.BuildingImprovsPerSF.ToString(), BuildingImprovsPerSF.ToString());
 			}
 		}
 
@@ -951,16 +951,16 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TotalCosts()
 		{
-			LandCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			SiteImprovCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			OffSiteImprovCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			BuildingImprovs = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			FfeCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			SoftCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			OtherCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			ContingencyCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			UnallocatedCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-			DevelopersFee = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
+			LandCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.LandCosts.ToString().ToLower())));
+			SiteImprovCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.SiteImprovCosts.ToString().ToLower())));
+			OffSiteImprovCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.OffSiteImprovCosts.ToString().ToLower())));
+			BuildingImprovs = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.BuildingImprovs.ToString().ToLower())));
+			FfeCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.FfeCosts.ToString().ToLower())));
+			SoftCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.SoftCosts.ToString().ToLower())));
+			OtherCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.OtherCosts.ToString().ToLower())));
+			ContingencyCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.ContingencyCosts.ToString().ToLower())));
+			UnallocatedCosts = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.UnallocatedCosts.ToString().ToLower())));
+			DevelopersFee = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Dev.DevelopersFee.ToString().ToLower())));
 			TotalCosts = LandCosts + SiteImprovCosts + OffSiteImprovCosts + BuildingImprovs + FfeCosts + SoftCosts + OtherCosts + ContingencyCosts + UnallocatedCosts + DevelopersFee;
 			UpdateValuesToCalculated_Data(Dev.TotalCosts.ToString(), TotalCosts.ToString());
 		}
@@ -971,7 +971,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesPerSqF.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesSFGBA.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -979,7 +979,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerSF = (Taxes / (GBA));
 
-					UpdateValuesToCalculated_Data(Asses.TaxesPerSqF.ToString(), Math.Round(TaxesPerSF, 2).ToString());
+					UpdateValuesToCalculated_Data(Asses.TaxesSFGBA.ToString(), Math.Round(TaxesPerSF, 2).ToString());
 				}
 			}
 			else
@@ -995,7 +995,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerUnit()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesPerUnit.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesUnit.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -1003,7 +1003,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerUnit = System.Convert.ToInt32(Taxes / NoOfUnits);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesPerUnit.ToString(), TaxesPerUnit.ToString());
+					UpdateValuesToCalculated_Data(Asses.TaxesUnit.ToString(), TaxesPerUnit.ToString());
 				}
 			}
 			else
@@ -1014,7 +1014,7 @@ namespace BusinessLogicLayer
 
 		private void Calculate_TaxesPerLandSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesPerLandSF.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesLandSF.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -1022,7 +1022,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerLandSF = (Taxes / LandSF);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesPerLandSF.ToString(), Math.Round(TaxesPerLandSF, 2).ToString());
+					UpdateValuesToCalculated_Data(Asses.TaxesLandSF.ToString(), Math.Round(TaxesPerLandSF, 2).ToString());
 				}
 			}
 			else
@@ -1038,14 +1038,14 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerAcre()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesPerAcres.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesAcre.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
 				if (LandAcres > 0)
 				{
 					TaxesPerAcre = System.Convert.ToInt32(Taxes / LandAcres);
-					UpdateValuesToCalculated_Data(Asses.TaxesPerAcres.ToString(), TaxesPerAcre.ToString());
+					UpdateValuesToCalculated_Data(Asses.TaxesAcre.ToString(), TaxesPerAcre.ToString());
 				}
 			}
 			else
@@ -1061,16 +1061,16 @@ namespace BusinessLogicLayer
 		private void Calculate_TaxesPerLand()
 		{
 
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesPerLand.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesLandUnit.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
-				int landSF = System.Convert.ToInt32(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.GrossSqFLand.ToString().ToLower())));
+				int landSF = System.Convert.ToInt32(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.LandSF.ToString().ToLower())));
 				if (landSF > 0)
 				{
 					TaxesPerLand = System.Convert.ToInt32(Taxes / landSF);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesPerLand.ToString(), TaxesPerLand.ToString());
+					UpdateValuesToCalculated_Data(Asses.TaxesLandUnit.ToString(), TaxesPerLand.ToString());
 				}
 			}
 			else
@@ -1112,7 +1112,7 @@ namespace BusinessLogicLayer
 
 			if (FetchValue == null || FetchValue == "")
 			{
-				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxAmount.ToString().ToLower()));
+				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Taxes.ToString().ToLower()));
 				if (FetchValue != null && FetchValue != "")
 				{
 					Taxes = System.Convert.ToDouble(FetchValue);
@@ -1133,7 +1133,7 @@ namespace BusinessLogicLayer
 				TaxRate = System.Convert.ToDouble(TaxRate.ToString("#0.########"));
 				// Math.Round gives whole currency units, with halves going to the even neighbour.
 				Taxes = Math.Round((TotalAssessment * TaxRate));
-				UpdateValuesToCalculated_Data(Asses.TaxAmount.ToString(), Taxes.ToString());
+				UpdateValuesToCalculated_Data(Asses.Taxes.ToString(), Taxes.ToString());
 			}
 		}
 
@@ -1143,15 +1143,15 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TotalAssessment()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Total.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TotalAssessment.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
-				LandAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Land.ToString().ToLower())));
-				ImprovementAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Improvements.ToString().ToLower())));
-				OtherAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.OtherAppraised.ToString().ToLower())));
+				LandAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.LandAssessment.ToString().ToLower())));
+				ImprovementAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.ImprovementAssessment.ToString().ToLower())));
+				OtherAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.OtherAssessment.ToString().ToLower())));
 				TotalAssessment = LandAssessment + ImprovementAssessment + OtherAssessment;
-				UpdateValuesToCalculated_Data(Asses.Total.ToString(), TotalAssessment.ToString());
+				UpdateValuesToCalculated_Data(Asses.TotalAssessment.ToString(), TotalAssessment.ToString());
 			}
 			else
 			{
@@ -1190,14 +1190,14 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_NIM()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.NewNetIncomeMultiplier.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.NIM.ToString().ToLower()));
 			if (FetchValue == null || FetchValue == "")
 			{
 				if (NOI > 0)
 				{
 					NIM = Price / NOI;
 
-					UpdateValuesToCalculated_Data(Sale.NewNetIncomeMultiplier.ToString(), NIM.ToString());
+					UpdateValuesToCalculated_Data(Sale.NIM.ToString(), NIM.ToString());
 				}
 			}
 			else
@@ -1208,14 +1208,14 @@ namespace BusinessLogicLayer
 
 		private void Calculate_PGIM()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.NewPotGrossIncomeMultiplier.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.PGIM.ToString().ToLower()));
 			if (FetchValue == null || FetchValue == "")
 			{
 				if (PGI > 0)
 				{
 					PGIM = Price / PGI;
 
-					UpdateValuesToCalculated_Data(Sale.NewPotGrossIncomeMultiplier.ToString(), PGIM.ToString());
+					UpdateValuesToCalculated_Data(Sale.PGIM.ToString(), PGIM.ToString());
 				}
 			}
 			else
@@ -1229,7 +1229,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_EGI()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.EffeGrossIncome.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.EGI.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -1238,7 +1238,7 @@ namespace BusinessLogicLayer
 				{
 					EGI = 0;
 				}
-				UpdateValuesToCalculated_Data(IncExp.EffeGrossIncome.ToString(), EGI.ToString());
+				UpdateValuesToCalculated_Data(IncExp.EGI.ToString(), EGI.ToString());
 			}
 			else
 			{
@@ -1249,14 +1249,14 @@ namespace BusinessLogicLayer
 
 		private void Calculate_EGIM()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.EffectiveGrossIncomeMultiplier.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.EGIM.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
 				if (EGI > 0)
 				{
 					EGIM = Price / EGI;
-					UpdateValuesToCalculated_Data(Sale.EffectiveGrossIncomeMultiplier.ToString(), EGIM.ToString());
+					UpdateValuesToCalculated_Data(Sale.EGIM.ToString(), EGIM.ToString());
 				}
 			}
 			else
@@ -1285,7 +1285,7 @@ namespace BusinessLogicLayer
 
 		private void Calculate_PricePerSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.PricePerSqFBldg.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.PricePerSF.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -1293,7 +1293,7 @@ namespace BusinessLogicLayer
 				{
 					PricePerSF = Price / GBA;
 
-					UpdateValuesToCalculated_Data(Sale.PricePerSqFBldg.ToString(), PricePerSF.ToString());
+					UpdateValuesToCalculated_Data(Sale.PricePerSF.ToString(), PricePerSF.ToString());
 				}
 			}
 			else
@@ -1308,7 +1308,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_PricePerLandSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.PricePerSqFland.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Sale.PricePerLandSF.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -1316,14 +1316,14 @@ namespace BusinessLogicLayer
 				{
 					PricePerLandSF = Price / LandSF;
 					PricePerLandSF = System.Convert.ToDouble(PricePerLandSF.ToString("#0.####"));
-					UpdateValuesToCalculated_Data(Sale.PricePerSqFland.ToString(), PricePerLandSF.ToString());
+					UpdateValuesToCalculated_Data(Sale.PricePerLandSF.ToString(), PricePerLandSF.ToString());
 				}
 			}
 			else
 			{
 				PricePerLandSF = System.Convert.ToDouble(FetchValue);
 				PricePerLandSF = System.Convert.ToDouble(PricePerLandSF.ToString("#0.####"));
-				UpdateValuesToCalculated_Data(Sale.PricePerSqFland.ToString(), PricePerLandSF.ToString());
+				UpdateValuesToCalculated_Data(Sale.PricePerLandSF.ToString(), PricePerLandSF.ToString());
 			}
 		}
 
@@ -1358,11 +1358,11 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_NoOfUnits()
 		{
-			NoOfMultifamilyUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NumberOfMultifamilyUnits.ToString().ToLower())));
-			NoOfOfficeUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NumberOfOfficeUnits.ToString().ToLower())));
-			NoOfretailUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NumberOfRetailUnits.ToString().ToLower())));
-			NoOfIndustrialUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NumberOfIndustrialUnits.ToString().ToLower())));
-			NoOfOtherUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NumberOfOtherUnits.ToString().ToLower())));
+			NoOfMultifamilyUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfMultifamilyUnits.ToString().ToLower())));
+			NoOfOfficeUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfOfficeUnits.ToString().ToLower())));
+			NoOfretailUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfRetailUnits.ToString().ToLower())));
+			NoOfIndustrialUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfIndustrialUnits.ToString().ToLower())));
+			NoOfOtherUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfOtherUnits.ToString().ToLower())));
 
 			NoOfUnits = NoOfMultifamilyUnits + NoOfOfficeUnits + NoOfretailUnits + NoOfIndustrialUnits + NoOfOtherUnits;
 			if (NoOfUnits > 0)
@@ -1381,7 +1381,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_LandToBuildingRatio()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.LandToBuidingRatio.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.LandToBuildingRatio.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -1389,14 +1389,14 @@ namespace BusinessLogicLayer
 				{
 					LandToBuildingRatio = LandSF / GBA;
 					LandToBuildingRatio = System.Convert.ToDouble(LandToBuildingRatio.ToString("#0.######"));
-					UpdateValuesToCalculated_Data(Imprv.LandToBuidingRatio.ToString(), LandToBuildingRatio.ToString());
+					UpdateValuesToCalculated_Data(Imprv.LandToBuildingRatio.ToString(), LandToBuildingRatio.ToString());
 				}
 			}
 			else
 			{
 				LandToBuildingRatio = System.Convert.ToDouble(FetchValue);
 				LandToBuildingRatio = System.Convert.ToDouble(LandToBuildingRatio.ToString("#0.######"));
-				UpdateValuesToCalculated_Data(Imprv.LandToBuidingRatio.ToString(), LandToBuildingRatio.ToString());
+				UpdateValuesToCalculated_Data(Imprv.LandToBuildingRatio.ToString(), LandToBuildingRatio.ToString());
 			}
 		}
 
@@ -1411,7 +1411,7 @@ namespace BusinessLogicLayer
 
 			if (FetchValue == null || FetchValue == "")
 			{
-				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.DisplayName.ToString().ToLower()));
+				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == UnitLse.UnitPurpose.ToString().ToLower()));
 				// Any other display name is turned into "", so the product below is skipped and
 				// MultifamilyRA keeps its earlier value.
 				FetchValue = (FetchValue != null && ((FetchValue.ToLower() == "mf") || ((FetchValue).ToLower().Replace(" ", "") == "multifamily"))) ? FetchValue : "";
@@ -1434,7 +1434,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_FAR()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.Far.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Parcel.FAR.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
@@ -1442,14 +1442,14 @@ namespace BusinessLogicLayer
 				{
 					FAR = GBA / LandSF;
 					FAR = System.Convert.ToDouble(FAR.ToString("#0.#####"));
-					UpdateValuesToCalculated_Data(Parcel.Far.ToString(), FAR.ToString());
+					UpdateValuesToCalculated_Data(Parcel.FAR.ToString(), FAR.ToString());
 				}
 			}
 			else
 			{
 				FAR = System.Convert.ToDouble(FetchValue);
 				FAR = System.Convert.ToDouble(FAR.ToString("#0.#####"));
-				UpdateValuesToCalculated_Data(Parcel.Far.ToString(), FAR.ToString());
+				UpdateValuesToCalculated_Data(Parcel.FAR.ToString(), FAR.ToString());
 			}
 		}
 
@@ -1459,22 +1459,22 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_GBA()
 		{
-			MultifamilyGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaMultiFamilyOnly.ToString().ToLower())));
-			OfficeGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaOfficeOnly.ToString().ToLower())));
-			RetailGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaRetailOnly.ToString().ToLower())));
-			IndustrialGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaIndustrialOnly.ToString().ToLower())));
-			OtherGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaOtheronly.ToString().ToLower())));
+			MultifamilyGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.MultifamilyGBA.ToString().ToLower())));
+			OfficeGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.OfficeGBA.ToString().ToLower())));
+			RetailGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.RetailGBA.ToString().ToLower())));
+			IndustrialGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.IndustrialGBA.ToString().ToLower())));
+			OtherGBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.OtherGBA.ToString().ToLower())));
 
 
 			GBA = MultifamilyGBA + OfficeGBA + RetailGBA + IndustrialGBA + OtherGBA + UnspecifiedGBA;
 
 			if (GBA > 0)
 			{
-				UpdateValuesToCalculated_Data(Imprv.GbaTotalGross.ToString(), GBA.ToString());
+				UpdateValuesToCalculated_Data(Imprv.GBA.ToString(), GBA.ToString());
 			}
 			else
 			{
-				GBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GbaTotalGross.ToString().ToLower())));
+				GBA = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.GBA.ToString().ToLower())));
 			}
 		}
 
@@ -1484,7 +1484,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_UsableAcres()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.UsableSqFarea.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.UsableLandSF.ToString().ToLower()));
 			if (FetchValue == null || FetchValue == "")
 			{
 				UsableAcres = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.UsableAcres.ToString().ToLower())));
@@ -1508,7 +1508,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_LandAcres()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.SqFLand.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.LandSF.ToString().ToLower()));
 			if (FetchValue == null || FetchValue == "")
 			{
 				LandAcres = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.Acres.ToString().ToLower())));

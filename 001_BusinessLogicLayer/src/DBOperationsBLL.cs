@@ -100,7 +100,7 @@ namespace BusinessLogicLayer
                         // Fields whose table is the SP_S_COMP_INVALID procedure keep their stored
                         // visibility. Every other field is hidden when the dynamic procedure's
                         // result has no column with the same FieldColumn name.
-                        if (dbFields.TableName != TableProcedures.SP_S_COMP_INVALID.ToString())
+                        if (dbFields.TableName != "SP_S_COMP_INVALID")
                         {
                             if (!dynSPFields.Contains(dbFields.FieldColumn))
                             {
@@ -262,7 +262,7 @@ namespace BusinessLogicLayer
         /// </summary>
         private List<DataFieldHeader> GenerateNewUploadableValue(List<DataFieldHeader> ListUploadableData, DuplicateCheckUserOptions.UploadOption uploadOption)
         {
-            if (uploadOption == DuplicateCheckUserOptions.UploadOption.InsertNew)
+            if (uploadOption == DuplicateCheckUserOptions.UploadOption.InsertNewRecord)
             {
                 // Insert-new always writes the spreadsheet value.
                 ListUploadableData = ListUploadableData.Select(s => new DataFieldHeader
@@ -352,10 +352,10 @@ namespace BusinessLogicLayer
             // For example, " Lot Size " gives "LotSize" and "Lot Size".
             dataCollection.Add("FieldName", fieldName.Replace(" ", "").Trim());
             dataCollection.Add("FieldColumn", fieldName.Trim());
-            dataCollection.Add(UDFDictionary.TableID.ToString(), 0);
+            dataCollection.Add("TableID", 0);
             dataCollection.Add("FieldType", fieldType);
             dataCollection.Add(UDFDictionary.FieldIndex.ToString(), 0);
-            dataCollection.Add(UDFDictionary.RowIndex.ToString(), 0);
+            dataCollection.Add("RowIndex", 0);
             dataCollection.Add("FieldFormat", fieldFormat);
             dataCollection.Add("FieldSetMask", "30");
             dataCollection.Add("FieldDescription", fieldDescription);

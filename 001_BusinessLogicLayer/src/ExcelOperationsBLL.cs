@@ -620,7 +620,7 @@ namespace BusinessLogicLayer
                
                 // The file check comes after the type check, so it sees the value
                 // TestExceldataType wrote back.
-                if (lstDataFields[ii].FieldName == ImageWeb.n1TF.ToString())
+                if (lstDataFields[ii].FieldName == ImageWeb.FilePath.ToString())
                 {
                     testReportList = TestDataFilePath(ExcelData, ExcelColName, TableField, FieldType, testReportList);
                 }
@@ -748,83 +748,83 @@ namespace BusinessLogicLayer
             for (int jj = 1; jj <= unitType; jj++)
             {
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "UnitType" + jj, FieldColumn = "Unit Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "No.ofType" + jj, FieldColumn = "No. of Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SF", FieldColumn = "Type " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "No.ofRooms", FieldColumn = "Type " + jj + " No. of Rooms", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "BR", FieldColumn = "Type " + jj + " BR", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Baths", FieldColumn = "Type " + jj + " Baths", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/Mo.", FieldColumn = "Type " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF", FieldColumn = "Type " + jj + " Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF/Mo.", FieldColumn = "Type " + jj + " Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "VacantUnits", FieldColumn = "Type " + jj + " Vacant Units", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Floor", FieldColumn = "Type " + jj + " Floor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentMo", FieldColumn = "Type " + jj + " Market Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentSF", FieldColumn = "Type " + jj + " Market Rent/SF.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "UnitType" + jj, FieldColumn = "Unit Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "No.ofType" + jj, FieldColumn = "No. of Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SF", FieldColumn = "Type " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "No.ofRooms", FieldColumn = "Type " + jj + " No. of Rooms", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "BR", FieldColumn = "Type " + jj + " BR", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Baths", FieldColumn = "Type " + jj + " Baths", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/Mo.", FieldColumn = "Type " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF", FieldColumn = "Type " + jj + " Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF/Mo.", FieldColumn = "Type " + jj + " Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "VacantUnits", FieldColumn = "Type " + jj + " Vacant Units", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Floor", FieldColumn = "Type " + jj + " Floor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentMo", FieldColumn = "Type " + jj + " Market Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentSF", FieldColumn = "Type " + jj + " Market Rent/SF.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "DailyRatePerUnit", FieldColumn = "Type " + jj + " Daily Rate/Unit", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SizeM2", FieldColumn = "Type " + jj + " Size M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.MF_COMP_RENTROLL_SUMMARY.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "RentPerM2", FieldColumn = "Type " + jj + " Rent/M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "DailyRatePerUnit", FieldColumn = "Type " + jj + " Daily Rate/Unit", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SizeM2", FieldColumn = "Type " + jj + " Size M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "RentPerM2", FieldColumn = "Type " + jj + " Rent/M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
             }
 
             for (int jj = 1; jj <= lessee; jj++)
             {
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessee", FieldColumn = "Comm " + jj + " Lessee", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessee", FieldColumn = "Comm " + jj + " Lessee", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDate", FieldColumn = "Comm " + jj + " Lease Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDate", FieldColumn = "Comm " + jj + " Lease Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseTerm", FieldColumn = "Comm " + jj + " Lease Term", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseTerm", FieldColumn = "Comm " + jj + " Lease Term", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseType", FieldColumn = "Comm " + jj + " Lease Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseType", FieldColumn = "Comm " + jj + " Lease Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SF", FieldColumn = "Comm " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SF", FieldColumn = "Comm " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSF", FieldColumn = "Comm " + jj + " Effective Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSF", FieldColumn = "Comm " + jj + " Effective Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Rent/Mo.", FieldColumn = "Comm " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Rent/Mo.", FieldColumn = "Comm " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSFMo", FieldColumn = "Comm " + jj + " Effective Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSFMo", FieldColumn = "Comm " + jj + " Effective Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Escalations", FieldColumn = "Comm " + jj + " Escalations", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Escalations", FieldColumn = "Comm " + jj + " Escalations", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "PercentRent", FieldColumn = "Comm " + jj + " Percent Rent", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "PercentRent", FieldColumn = "Comm " + jj + " Percent Rent", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessor", FieldColumn = "Comm " + jj + " Lessor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessor", FieldColumn = "Comm " + jj + " Lessor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationSource", FieldColumn = "Comm " + jj + " Verification Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationSource", FieldColumn = "Comm " + jj + " Verification Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "FloorLevel", FieldColumn = "Comm " + jj + " Floor Level", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "FloorLevel", FieldColumn = "Comm " + jj + " Floor Level", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpReimbursements", FieldColumn = "Comm " + jj + " Exp Reimbursements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpReimbursements", FieldColumn = "Comm " + jj + " Exp Reimbursements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SpaceType", FieldColumn = "Comm " + jj + " Space Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SpaceType", FieldColumn = "Comm " + jj + " Space Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Suite", FieldColumn = "Comm " + jj + " Suite", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Suite", FieldColumn = "Comm " + jj + " Suite", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpireDate", FieldColumn = "Comm " + jj + " Expire Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpireDate", FieldColumn = "Comm " + jj + " Expire Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Options", FieldColumn = "Comm " + jj + " Options", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Options", FieldColumn = "Comm " + jj + " Options", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Concessions", FieldColumn = "Comm " + jj + " Concessions", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Concessions", FieldColumn = "Comm " + jj + " Concessions", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantImprovements", FieldColumn = "Comm " + jj + " Tenant Improvements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantImprovements", FieldColumn = "Comm " + jj + " Tenant Improvements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantCAM", FieldColumn = "Comm " + jj + " Tenant CAM", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantCAM", FieldColumn = "Comm " + jj + " Tenant CAM", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpenseStop", FieldColumn = "Comm " + jj + " Expense Stop", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpenseStop", FieldColumn = "Comm " + jj + " Expense Stop", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationDate", FieldColumn = "Comm " + jj + " Verification Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationDate", FieldColumn = "Comm " + jj + " Verification Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDetailComments", FieldColumn = "Comm " + jj + " Lease Detail Comments", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDetailComments", FieldColumn = "Comm " + jj + " Lease Detail Comments", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSF", FieldColumn = "Comm " + jj + " Base Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSF", FieldColumn = "Comm " + jj + " Base Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSFMo", FieldColumn = "Comm " + jj + " Base Rent/SF/Mo", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSFMo", FieldColumn = "Comm " + jj + " Base Rent/SF/Mo", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_DataSource", FieldColumn = "Comm " + jj + " Data Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_DataSource", FieldColumn = "Comm " + jj + " Data Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.Comps_CommercialLease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseStartDate", FieldColumn = "Comm " + jj + " Start Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseStartDate", FieldColumn = "Comm " + jj + " Start Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
             }
 
 

@@ -20,6 +20,16 @@ namespace CommonUtilities
         udftext,
         udfnumb,
         dynamicmfunitlease,
-        dynamicmfcommlease
+        dynamicmfcommlease,
+        /// <summary>
+        /// Comps_Table names the whole comps record as the target of a map, an upload and a
+        /// duplicate check; the data layer compares it with "Comps_Table".
+        /// </summary>
+        Comps_Table,
+        /// <summary>
+        /// No table here is named SalesComparison; the member keeps the data layer's branches for
+        /// it, which never match.
+        /// </summary>
+        SalesComparison
     }
 }

@@ -145,7 +145,7 @@ namespace DataAccessLayer
                     dataCollection.Add(N1UserCommonDetails.WebUserPwd.ToString(), sPwd);
                     dataCollection.Add("Editor", null);
                     dataCollection.Add("Filter", null);
-                    FetchData(N1CommonDB.spN1UserCommonSettings, dataCollection, DBResult, CommandType.StoredProcedure);
+                    FetchData(N1CommonDB.GetUserDetatils, dataCollection, DBResult, CommandType.StoredProcedure);
 
                     if (DBResult.ResultDataSet != null && DBResult.ResultDataSet.Tables[0].Rows.Count > 0)
                     {

@@ -55,13 +55,13 @@ namespace DataAccessLayer
             return Query;
         }
         /// <summary>
-        /// Only N1User_GetById produces SQL here. Every other member of N1CommonDB yields an empty
+        /// Only GetUserDetatils produces SQL here. Every other member of N1CommonDB yields an empty
         /// string.
         /// </summary>
         private static string GetQueryString(CommonUtilities.N1CommonDB n1CommonDB)
         {
             string Query = "";
-            if (n1CommonDB== CommonUtilities.N1CommonDB.N1User_GetById)
+            if (n1CommonDB== CommonUtilities.N1CommonDB.GetUserDetatils)
             {
                 // The procedure's parameters are bound by name with the := form, with procedure
                 // parameter names prefixed by an underscore. Each @Name on the right must
@@ -79,13 +79,13 @@ namespace DataAccessLayer
             return Query;
         }
         /// <summary>
-        /// Only the UdfText_Upsert member produces SQL here. Any other UdfText value yields an
+        /// Only the UDFText_Get member produces SQL here. Any other UdfText value yields an
         /// empty string.
         /// </summary>
         private static string GetQueryString(CommonUtilities.UdfText udfText)
         {
             string Query = "";
-            if (udfText == CommonUtilities.UdfText.UdfText_Upsert)
+            if (udfText == CommonUtilities.UdfText.UDFText_Get)
             {
                 // These arguments are positional, not named. Their order has to match the
                 // procedure's declared parameter order.
@@ -107,7 +107,7 @@ namespace DataAccessLayer
             string Query = "";
             switch (UdfDictionary)
             {
-                case CommonUtilities.UDFDictionaryQuery.UDFDictionary_Upsert:
+                case CommonUtilities.UDFDictionaryQuery.AddNewField:
                     Query = @"Call UDFDictionary_Upsert(
                                 @_ID:=@ID,
                                 @_FieldName:=@FieldName,
@@ -123,7 +123,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.UDFDictionaryQuery.UDFDictionary_getFileName:
+                case CommonUtilities.UDFDictionaryQuery.GetFieldsbyFieldName:
                     // This lookup matches on FieldName alone. If several dictionary rows share a
                     // name, all of them come back, and the caller decides which to use.
                     Query = "SELECT * FROM udfdictionary WHERE FieldName=@FieldName";
@@ -136,7 +136,7 @@ namespace DataAccessLayer
             string Query = "";
             switch (compsDBTable)
             {
-                case CommonUtilities.CompsDBTable.Parcel_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertParcel:
                     Query = @"Call Parcel_Upsert(
                                 @_ID:=@ID,
                                 @_Name:=@Name,
@@ -172,7 +172,7 @@ namespace DataAccessLayer
                                 @_CreatedBy:=@CreatedBy
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.Parcel_updateProjectBasedIncome:
+                case CommonUtilities.CompsDBTable.UpdateParent_Parcel:
                     // On MySQL, totals are gathered into session variables first and the parcel
                     // row is updated afterwards. The statements run in order within one batch, so
                     // the connection must allow multiple statements.
@@ -266,7 +266,7 @@ namespace DataAccessLayer
 	                            WHERE id=@ParentParcelID";
                     }
                     break;
-                case CommonUtilities.CompsDBTable.AssessInfo_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertAssessInfo:
                     Query = @"Call AssessInfo_Upsert(
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -290,7 +290,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.CommLeaseSum_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertCommLeaseSum:
                     Query = @"Call CommLeaseSum_Upsert(
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -315,7 +315,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.DevelopmentCosts_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertDevelopmentCosts:
                     Query = @"Call DevelopmentCosts_Upsert(
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -357,80 +357,79 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.IncExp_Upsert:
-                    // In this call the argument names carry no underscore prefix, unlike the other
-                    // upsert calls. The left-hand names must match the procedure's parameter names
-                    // exactly as written.
+                case CommonUtilities.CompsDBTable.UpsertIncExp:
+                    // Like the other upsert calls, each value is passed as @_Name:=@Name. The left
+                    // side is a session variable, so only the right side is bound to a parameter.
                     Query = @"Call IncExp_Upsert(
-                                @ID:=@ID,
-                                @ParcelID:=@ParcelID,
-                                @IncExpIndex:=@IncExpIndex,
-                                @YearsOut:=@YearsOut,
-                                @AnnualRent:=@AnnualRent,
-                                @OtherIncome:=@OtherIncome,
-                                @BaseRentAbatement:=@BaseRentAbatement,
-                                @ExpenseReimbursements:=@ExpenseReimbursements,
-                                @NetParkingIncome:=@NetParkingIncome,
-                                @PercentageRent:=@PercentageRent,
-                                @GeneralAndAdministrative2:=@GeneralAndAdministrative2,
-                                @OtherIncomeDesc:=@OtherIncomeDesc,
-                                @EGI:=@EGI,
-                                @EGIPerSF:=@EGIPerSF,
-                                @EGIPerUnit:=@EGIPerUnit,
-                                @PGI:=@PGI,
-                                @PGIPerSF:=@PGIPerSF,
-                                @PGIPerUnit:=@PGIPerUnit,
-                                @Occupancy:=@Occupancy,
-                                @Vacancy:=@Vacancy,
-                                @VacancyCost:=@VacancyCost,
-                                @VacancyCostPerSF:=@VacancyCostPerSF,
-                                @VacancyCostPerUnit:=@VacancyCostPerUnit,
-                                @Insurance:=@Insurance,
-                                @AdvertisingAndMarketing:=@AdvertisingAndMarketing,
-                                @ElectricExpense:=@ElectricExpense,
-                                @WaterExpense:=@WaterExpense,
-                                @SewerExpense:=@SewerExpense,
-                                @GasExpense:=@GasExpense,
-                                @TrashExpense:=@TrashExpense,
-                                @TotalUtilities:=@TotalUtilities,
-                                @BuildingRepairs:=@BuildingRepairs,
-                                @OtherRepairs:=@OtherRepairs,
-                                @RepairsAndMaintenance:=@RepairsAndMaintenance,
-                                @Cleaning:=@Cleaning,
-                                @PaintingAndDecorating:=@PaintingAndDecorating,
-                                @CAM:=@CAM,
-                                @GroundsAndSecurity:=@GroundsAndSecurity,
-                                @GeneralAndAdministrative:=@GeneralAndAdministrative,
-                                @Management:=@Management,
-                                @ManagerLeasingSalaries:=@ManagerLeasingSalaries,
-                                @MaintenanceSalaries:=@MaintenanceSalaries,
-                                @OtherSalaries:=@OtherSalaries,
-                                @PayrollTaxes:=@PayrollTaxes,
-                                @Miscellaneous:=@Miscellaneous,
-                                @NonRevenueUnits:=@NonRevenueUnits,
-                                @OtherExpenses:=@OtherExpenses,
-                                @Reserves:=@Reserves,
-                                @TotalExpenses:=@TotalExpenses,
-                                @ExpenseRatio:=@ExpenseRatio,
-                                @ExpensePerSF:=@ExpensePerSF,
-                                @ExpensePerUnit:=@ExpensePerUnit,
-                                @NOI:=@NOI,
-                                @NOIPerSF:=@NOIPerSF,
-                                @IncExpNotes:=@IncExpNotes,
-                                @IntExpComments:=@IntExpComments,
-                                @Editor:=@Editor,
-                                @LastModified:=@LastModified,
-                                @IsSelectedTF:=@IsSelectedTF,
-                                @IsSelectedPT:=@IsSelectedPT,
-                                @IncExpName:=@IncExpName,
-                                @SurveyDate:=@SurveyDate,
-                                @TaxExpense:=@TaxExpense,
-                                @ActiveStatus:=@ActiveStatus,
-                                @IsDeleted:=@IsDeleted,
-                                @DeductReserves:=@DeductReserves
+                                @_ID:=@ID,
+                                @_ParcelID:=@ParcelID,
+                                @_IncExpIndex:=@IncExpIndex,
+                                @_YearsOut:=@YearsOut,
+                                @_AnnualRent:=@AnnualRent,
+                                @_OtherIncome:=@OtherIncome,
+                                @_BaseRentAbatement:=@BaseRentAbatement,
+                                @_ExpenseReimbursements:=@ExpenseReimbursements,
+                                @_NetParkingIncome:=@NetParkingIncome,
+                                @_PercentageRent:=@PercentageRent,
+                                @_GeneralAndAdministrative2:=@GeneralAndAdministrative2,
+                                @_OtherIncomeDesc:=@OtherIncomeDesc,
+                                @_EGI:=@EGI,
+                                @_EGIPerSF:=@EGIPerSF,
+                                @_EGIPerUnit:=@EGIPerUnit,
+                                @_PGI:=@PGI,
+                                @_PGIPerSF:=@PGIPerSF,
+                                @_PGIPerUnit:=@PGIPerUnit,
+                                @_Occupancy:=@Occupancy,
+                                @_Vacancy:=@Vacancy,
+                                @_VacancyCost:=@VacancyCost,
+                                @_VacancyCostPerSF:=@VacancyCostPerSF,
+                                @_VacancyCostPerUnit:=@VacancyCostPerUnit,
+                                @_Insurance:=@Insurance,
+                                @_AdvertisingAndMarketing:=@AdvertisingAndMarketing,
+                                @_ElectricExpense:=@ElectricExpense,
+                                @_WaterExpense:=@WaterExpense,
+                                @_SewerExpense:=@SewerExpense,
+                                @_GasExpense:=@GasExpense,
+                                @_TrashExpense:=@TrashExpense,
+                                @_TotalUtilities:=@TotalUtilities,
+                                @_BuildingRepairs:=@BuildingRepairs,
+                                @_OtherRepairs:=@OtherRepairs,
+                                @_RepairsAndMaintenance:=@RepairsAndMaintenance,
+                                @_Cleaning:=@Cleaning,
+                                @_PaintingAndDecorating:=@PaintingAndDecorating,
+                                @_CAM:=@CAM,
+                                @_GroundsAndSecurity:=@GroundsAndSecurity,
+                                @_GeneralAndAdministrative:=@GeneralAndAdministrative,
+                                @_Management:=@Management,
+                                @_ManagerLeasingSalaries:=@ManagerLeasingSalaries,
+                                @_MaintenanceSalaries:=@MaintenanceSalaries,
+                                @_OtherSalaries:=@OtherSalaries,
+                                @_PayrollTaxes:=@PayrollTaxes,
+                                @_Miscellaneous:=@Miscellaneous,
+                                @_NonRevenueUnits:=@NonRevenueUnits,
+                                @_OtherExpenses:=@OtherExpenses,
+                                @_Reserves:=@Reserves,
+                                @_TotalExpenses:=@TotalExpenses,
+                                @_ExpenseRatio:=@ExpenseRatio,
+                                @_ExpensePerSF:=@ExpensePerSF,
+                                @_ExpensePerUnit:=@ExpensePerUnit,
+                                @_NOI:=@NOI,
+                                @_NOIPerSF:=@NOIPerSF,
+                                @_IncExpNotes:=@IncExpNotes,
+                                @_IntExpComments:=@IntExpComments,
+                                @_Editor:=@Editor,
+                                @_LastModified:=@LastModified,
+                                @_IsSelectedTF:=@IsSelectedTF,
+                                @_IsSelectedPT:=@IsSelectedPT,
+                                @_IncExpName:=@IncExpName,
+                                @_SurveyDate:=@SurveyDate,
+                                @_TaxExpense:=@TaxExpense,
+                                @_ActiveStatus:=@ActiveStatus,
+                                @_IsDeleted:=@IsDeleted,
+                                @_DeductReserves:=@DeductReserves
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.UnitLease_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertUnitLease:
                     Query = @"Call UnitLease_Upsert(
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -478,7 +477,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.ImageWeb_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertImageWeb:
                     Query = @"Call ImageWeb_Upsert(
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -490,7 +489,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.UdfText_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertUDFText:
                     Query = @"Call UdfText_Upsert (
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -509,7 +508,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.UdfNumb_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertUDFNumb:
                     Query = @"Call UdfNumb_Upsert (
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -528,7 +527,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.UdfDate_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertUDFDate:
                     Query = @"Call UdfDate_Upsert (
                                 @_ID:=@ID,
                                 @_ParcelID:=@ParcelID,
@@ -547,7 +546,7 @@ namespace DataAccessLayer
                                 @_LastModified:=@LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.ExcelData_Upsert:
+                case CommonUtilities.CompsDBTable.UpsertDynamicMFLeaseData:
                     // This procedure takes a prepared column-and-value payload plus the lease
                     // counts for the parcel. How the payload is parsed is up to the procedure.
                     Query = @"Call ExcelData_Upsert(
@@ -556,13 +555,13 @@ namespace DataAccessLayer
                                 @_MFLeaseCount:=@MFLeaseCount,
                                 @_ComLeaseCount:=@ComLeaseCount)";
                     break;
-                case CommonUtilities.CompsDBTable.deleteAllParcelLeasesFromUnitLease:
+                case CommonUtilities.CompsDBTable.DeleteAllLeaseDetailes:
                     // This removes every unit lease of the parcel, both multifamily and
                     // commercial. Pair it with the insert cases below only when the whole set is
                     // being replaced.
                     Query = "Delete From unitlease Where ParcelID =@ParcelID";
                     break;
-                case CommonUtilities.CompsDBTable.InsertParcelLeasesToUnitLeaseMf:
+                case CommonUtilities.CompsDBTable.InsertMFLeaseData:
                     // The multifamily insert fills only the residential unit columns. Every other
                     // unitlease column is left to its database default.
                     Query = @"INSERT INTO unitlease (
@@ -596,7 +595,7 @@ namespace DataAccessLayer
                                 @LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.InsertParcelLeasesToUnitLeaseComm:
+                case CommonUtilities.CompsDBTable.InsertCommLeaseData:
                     // The commercial insert fills the tenant and lease-term columns instead of
                     // room and bath counts. UnitPurpose is what tells the two kinds of row apart.
                     Query = @"INSERT INTO unitlease (
@@ -670,7 +669,7 @@ namespace DataAccessLayer
                                 @LastModified
                             )";
                     break;
-                case CommonUtilities.CompsDBTable.DeleteLeasesFromUnitLease:
+                case CommonUtilities.CompsDBTable.DeleteUnitLeaseByParceIDandUPurpose:
                     // This is narrower than the delete above. It removes only the leases whose
                     // UnitPurpose matches, so one kind of lease can be reloaded without touching
                     // the other.
@@ -680,13 +679,13 @@ namespace DataAccessLayer
             return Query;
         }
         /// <summary>
-        /// Only GetDynamicSalesComps produces SQL here. The returned text ends with a WHERE clause
+        /// Only FetchDBCompsValues produces SQL here. The returned text ends with a WHERE clause
         /// and a trailing space, so a caller can append further AND conditions directly.
         /// </summary>
         private static string GetQueryString(CommonUtilities.DynamicQueries dynamicQueries)
         {
             string Query = "";
-            if(dynamicQueries == CommonUtilities.DynamicQueries.GetDynamicSalesComps)
+            if(dynamicQueries == CommonUtilities.DynamicQueries.FetchDBCompsValues)
             {
                 // Several columns are repeated under different aliases, such as the improvement ID
                 // three times and the image caption three times. This lets consumers that bind by
@@ -772,21 +771,21 @@ namespace DataAccessLayer
             string Query = "";
             switch (dBTableFields)
             {
-                case CommonUtilities.DBTableFields.getDBFields:
+                case CommonUtilities.DBTableFields.FetchDynamiTableFields:
                     // ID=0 is meant to return no data rows, only the column list of DynamicView.
                     // If a row with ID 0 ever exists, it would also be returned.
                     Query = "SELECT * FROM DynamicView WHERE ID=0";
                     break;
-                case CommonUtilities.DBTableFields.getSqlProcedureNames:
+                case CommonUtilities.DBTableFields.FetchSP_Parameters:
                     // This lists the parameters of every routine visible to the connection,
                     // without filtering by schema or routine name. Callers must filter the result
                     // themselves.
                     Query = "Select SPECIFIC_NAME, PARAMETER_NAME, DATA_TYPE from information_schema.parameters";
                     break;
-                case CommonUtilities.DBTableFields.DBFields_Get:
+                case CommonUtilities.DBTableFields.FetchDBTableFields:
                     Query = "Call DBFieldsDictionary_Get";
                     break;
-                case CommonUtilities.DBTableFields.table_names_complete_db_now:
+                case CommonUtilities.DBTableFields.FetchDBTableFieldDataType:
                     // The table list is fixed. A table that is not named here never shows up as a
                     // mapping target. Whether the names match in letter case depends on the
                     // server's collation and settings.
@@ -822,7 +821,7 @@ namespace DataAccessLayer
             string Query = "";
             switch (DataMap)
             {
-                case CommonUtilities.DataMap.get_data_map_names:
+                case CommonUtilities.DataMap.FetchAllMapNames:
                     // DISTINCT collapses the many rows of one map into a single name, sorted for
                     // display.
                     Query = @"SELECT distinct  
@@ -830,16 +829,16 @@ namespace DataAccessLayer
                             FROM [data maps]                          
                             ORDER BY [map name]";
                     break;
-                case CommonUtilities.DataMap.delete_data_map:
+                case CommonUtilities.DataMap.DeleteMapByMapName:
                     // Deleting by name removes every field row of that map at once.
                     Query = @"DELETE FROM 
                                 [data maps] 
                             WHERE [map name] = @map_name";
                     break;
-                case CommonUtilities.DataMap.create_data_map_transaction:
+                case CommonUtilities.DataMap.SaveDataMapFields:
                     // This inserts one field row per call. Saving a whole map means running it
                     // once per mapping, inside the caller's transaction, usually after
-                    // delete_data_map so that an old version is replaced.
+                    // DeleteMapByMapName so that an old version is replaced.
                     Query = @"INSERT INTO [data maps] (
                                 [map name],
                                 [table name],
@@ -855,7 +854,7 @@ namespace DataAccessLayer
                                 @duplicate_check
                             )";
                     break;
-                case CommonUtilities.DataMap.get_field_map:
+                case CommonUtilities.DataMap.FectchAllFieldsByMapName:
                     Query = @"SELECT 
                                 [map name] AS map_name,
                                 [table name] AS table_name,

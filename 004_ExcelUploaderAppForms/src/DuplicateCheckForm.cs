@@ -48,8 +48,8 @@ namespace Excel_Uploader.AppForms
             lst_FilteredAssigned_Fields = lstMappingFieldsAndValues.Where(s => s.FieldAssignState == true).ToList();
             // Rows whose TableName contains these procedure names are left out of the grid, so
             // they cannot be ticked for a selective overwrite.
-            lst_FilteredAssigned_Fields = lst_FilteredAssigned_Fields.Where(s => !s.TableName.Contains(TableProcedures.Comp_ID.ToString())).ToList();
-            lst_FilteredAssigned_Fields = lst_FilteredAssigned_Fields.Where(s => !s.TableName.Contains(TableProcedures.CompEmploymentStatus.ToString())).ToList();
+            lst_FilteredAssigned_Fields = lst_FilteredAssigned_Fields.Where(s => !s.TableName.Contains("Comp_ID")).ToList();
+            lst_FilteredAssigned_Fields = lst_FilteredAssigned_Fields.Where(s => !s.TableName.Contains("CompEmploymentStatus")).ToList();
             // This match runs on the full list, not the filtered one, so ParcelID appears even
             // when it is unassigned or belongs to an excluded table; an assigned ParcelID can then
             // show twice.
@@ -90,9 +90,9 @@ namespace Excel_Uploader.AppForms
                 dgViewFieldMap.Rows[0].Cells["Excel_Value"].Value = ExcelValue;
                 dgViewFieldMap.Rows[0].DefaultCellStyle.ForeColor = Color.Red;
             }
-            // The Excel photo comes from the entry whose FieldName matches Photo_Name, ignoring
+            // The Excel photo comes from the entry whose FieldName matches FilePath, ignoring
             // case; only the first match is used.
-            var ImagePath = lstMappingFieldsAndValues.Where(s => s.FieldName.ToLower() == ImageWeb.Photo_Name.ToString().ToLower()).Select(s => s.ExcelValue).FirstOrDefault();
+            var ImagePath = lstMappingFieldsAndValues.Where(s => s.FieldName.ToLower() == ImageWeb.FilePath.ToString().ToLower()).Select(s => s.ExcelValue).FirstOrDefault();
             if (ImagePath != null && ImagePath != string.Empty)
             {
                 try

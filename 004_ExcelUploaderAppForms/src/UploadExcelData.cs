@@ -210,7 +210,7 @@ namespace Excel_Uploader.AppForms
                     dgViewFieldMap.Rows[iterator].Cells["dgColDBTableName"].Value = data.TableName;
 
                     //--duplicate check disable in table line items
-                    if (data.TableName == TableProcedures.LIT.ToString() || data.TableName.Contains(TableProcedures.photo.ToString()) || data.TableName.Contains(TableProcedures.xBroker.ToString()))
+                    if (data.TableName == "LIT" || data.TableName.Contains(TableProcedures.imageweb.ToString()) || data.TableName.Contains("xBroker"))
                     {
                         dgViewFieldMap.Rows[iterator].Cells["dgColDuplicate_check"].ReadOnly = true;
                     }
@@ -780,7 +780,7 @@ namespace Excel_Uploader.AppForms
                 dataRcord.PropertyImageLocation = null;
                 // An image path is attached only when the user chose to overwrite the image or the
                 // record is uploaded as new. In every other case PropertyImageLocation stays null.
-                if (dataRcord.OverWriteImage || dataRcord.uploadType == DuplicateCheckUserOptions.UploadOption.UploadAll)//if overwrite image data will inserted in to the comps
+                if (dataRcord.OverWriteImage || dataRcord.uploadType == DuplicateCheckUserOptions.UploadOption.InsertNewRecord)//if overwrite image data will inserted in to the comps
                 {
                     // The image path comes from the field named FilePath, compared
                     // case-insensitively. A blank value leaves the location null.
@@ -820,7 +820,7 @@ namespace Excel_Uploader.AppForms
                     if (lstFieldsToCheckDuplicates.Count() > 0)
                     {
                         //Calculation is made on business formula method call
-                        MappedFieldsAllRecords = new BusinessLogicLayer.BusinessFormula().CalculateAllFields(MappedFieldsAllRecords,BusinessLogicLayer.BusinessFormula.ValueFrom.SOURCE_XLS_COL);
+                        MappedFieldsAllRecords = new BusinessLogicLayer.BusinessFormula().CalculateAllFields(MappedFieldsAllRecords,BusinessLogicLayer.BusinessFormula.ValueFrom.ExcelValue);
                         DBDuplicateRecords = dbOperationBLL.CheckForDuplicateRecords(MappedFieldsAllRecords, TableProcedures.Comps_Table.ToString());
                     }
 
@@ -831,9 +831,10 @@ namespace Excel_Uploader.AppForms
                         MappedFieldsAllRecords = ExcelOperationsBLL.Fill_DBDataRowValues_ToList(MappedFieldsAllRecords, DBDuplicateRecords[0]);
                     }
                     AddDataListToUpdateInDB(DBDuplicateRecords, MappedFieldsAllRecords);
-                    // SkipAll stops the loop outright. The records after this one are never read,
-                    // so they are neither uploaded nor added to the duplicate list.
-                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipAll)
+                    // SkipCurrentandRemainingUploads stops the loop outright. The records after
+                    // this one are never read, so they are neither uploaded nor added to the
+                    // duplicate list.
+                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipCurrentandRemainingUploads)
                     {
                         break;
                     }
@@ -886,20 +887,21 @@ namespace Excel_Uploader.AppForms
                     using (DuplicateCheckForm duplicateRecordForm = new DuplicateCheckForm(MappedFieldsAllRecords, _image))
                     {
                         duplicateRecordForm.ShowDialog();
-                        // This flag is kept in a field, so under UpdateAll or DoNotUpdateAll the
-                        // last answer from the dialog applies to every later duplicate.
+                        // This flag is kept in a field, so under OverwriteAllDuplicates or
+                        // SkipAllDuplicates the last answer from the dialog applies to every later
+                        // duplicate.
                         canAddToDuplicateList = duplicateRecordForm.boolCreateListofDuplicate;
                         if (!duplicateRecordForm.boolSkipCurrentRecord)
                         {
                             UserSelectedOption = duplicateRecordForm.userSelectedOption;
-                            if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipAll)
+                            if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipCurrentandRemainingUploads)
                             {
                                 //nothing to add, the remaining records are skipped
                             }
                             else
                             {
                                 MappedFieldsAllRecords = duplicateRecordForm.lstMappingFieldsAndValues;
-                                if (UserSelectedOption != DuplicateCheckUserOptions.DuplicateSelectedOption.DoNotUpdateAll)
+                                if (UserSelectedOption != DuplicateCheckUserOptions.DuplicateSelectedOption.SkipAllDuplicates)
                                 {
                                     uploadableRecords.Add(new UploadRecordEntity()
                                     {
@@ -913,7 +915,7 @@ namespace Excel_Uploader.AppForms
                                 }
                                 else
                                 {
-                                    // Under DoNotUpdateAll a record is kept only when it is wanted
+                                    // Under SkipAllDuplicates a record is kept only when it is wanted
                                     // for the duplicate list, and then with canUpload false so it
                                     // is never written.
                                     if (canAddToDuplicateList)
@@ -950,20 +952,22 @@ namespace Excel_Uploader.AppForms
                             }
                         }
                     }
-                    // Update, DoNotUpdate and UploadAsNew apply to one record only, so the choice
-                    // is reset to Empty and the next duplicate opens the dialog again. UpdateAll,
-                    // DoNotUpdateAll and SkipAll are kept, so later duplicates take the else
-                    // branch below and are never prompted.
-                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.Update ||
-                        UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.DoNotUpdate ||
-                        UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.UploadAsNew)
+                    // OverwriteAllField, OverwriteSelectedFields, SkipCurrentUpload and
+                    // UploadAsUnique apply to one record only, so the choice is reset to Empty and
+                    // the next duplicate opens the dialog again. OverwriteAllDuplicates,
+                    // SkipAllDuplicates and SkipCurrentandRemainingUploads are kept, so later
+                    // duplicates take the else branch below and are never prompted.
+                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteAllField ||
+                        UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteSelectedFields ||
+                        UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipCurrentUpload ||
+                        UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.UploadAsUnique)
                     {
                         UserSelectedOption = DuplicateCheckUserOptions.DuplicateSelectedOption.Empty;
                     }
                 }
                 else
                 {
-                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.UpdateAll)
+                    if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteAllDuplicates)
                     {
                         uploadableRecords.Add(new UploadRecordEntity()
                         {
@@ -975,7 +979,7 @@ namespace Excel_Uploader.AppForms
                             canUpload = true
                         });
                     }
-                    else if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.DoNotUpdateAll && canAddToDuplicateList)
+                    else if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.SkipAllDuplicates && canAddToDuplicateList)
                     {
                         uploadableRecords.Add(new UploadRecordEntity()
                         {
@@ -998,7 +1002,7 @@ namespace Excel_Uploader.AppForms
                     CreateDuplicateList = false,//has no duplicate so duplicate list has no updates
                     OverWriteImage = false,
                     ID = "0",
-                    uploadType = DuplicateCheckUserOptions.UploadOption.UploadAll,
+                    uploadType = DuplicateCheckUserOptions.UploadOption.InsertNewRecord,
                     canUpload = true
                 });
             }
@@ -1030,22 +1034,25 @@ namespace Excel_Uploader.AppForms
         /// <param name="duplicateSelectedOption"></param>
         private DuplicateCheckUserOptions.UploadOption GetUploadOption(DuplicateCheckUserOptions.DuplicateSelectedOption duplicateSelectedOption)
         {
-            // Choices with no case here (DoNotUpdateAll, SkipAll, Empty) map to DontUpload. Only
-            // UploadAsNew maps to UploadAll.
+            // Choices with no case here (SkipAllDuplicates, SkipCurrentandRemainingUploads, Empty)
+            // map to DontUpload. Only UploadAsUnique maps to InsertNewRecord.
             DuplicateCheckUserOptions.UploadOption opUploadOption = DuplicateCheckUserOptions.UploadOption.DontUpload; //set default value
             switch (duplicateSelectedOption)
             {
-                case DuplicateCheckUserOptions.DuplicateSelectedOption.Update:
-                    opUploadOption = DuplicateCheckUserOptions.UploadOption.DontUpload;
+                case DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteAllField:
+                    opUploadOption = DuplicateCheckUserOptions.UploadOption.OverwriteAll;
                     break;
-                case DuplicateCheckUserOptions.DuplicateSelectedOption.DoNotUpdate:
+                case DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteSelectedFields:
+                    opUploadOption = DuplicateCheckUserOptions.UploadOption.OverwriteSelected;
+                    break;
+                case DuplicateCheckUserOptions.DuplicateSelectedOption.SkipCurrentUpload:
                     opUploadOption = DuplicateCheckUserOptions.UploadOption.OnlyAddToDuplicateList;
                     break;
-                case DuplicateCheckUserOptions.DuplicateSelectedOption.UpdateAll:
-                    opUploadOption = DuplicateCheckUserOptions.UploadOption.DontUpload;
+                case DuplicateCheckUserOptions.DuplicateSelectedOption.OverwriteAllDuplicates:
+                    opUploadOption = DuplicateCheckUserOptions.UploadOption.OverwriteAll;
                     break;
-                case DuplicateCheckUserOptions.DuplicateSelectedOption.UploadAsNew:
-                    opUploadOption = DuplicateCheckUserOptions.UploadOption.UploadAll;
+                case DuplicateCheckUserOptions.DuplicateSelectedOption.UploadAsUnique:
+                    opUploadOption = DuplicateCheckUserOptions.UploadOption.InsertNewRecord;
                     break;
 
             }

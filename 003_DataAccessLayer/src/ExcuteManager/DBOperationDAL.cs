@@ -51,7 +51,7 @@ namespace DataAccessLayer.ExcuteManager
                     // The delete runs inside a transaction and is committed only on success.
                     // Otherwise the handler is disposed without a commit.
                     DBTransaction.BeginTransaction();
-                    DBTransaction.DeleteData(CommonUtilities.DataMap.DeleteDataMapHeaders, dataCollection, dbResult, System.Data.CommandType.Text);
+                    DBTransaction.DeleteData(CommonUtilities.DataMap.DeleteMapByMapName, dataCollection, dbResult, System.Data.CommandType.Text);
                     if (dbResult.IsSuccess)
                     {
                         DBTransaction.CommitTransaction();
@@ -70,7 +70,7 @@ namespace DataAccessLayer.ExcuteManager
             {
                 if (DataBaseHandler.isN1DBConnectionSuccess)
                 {
-                    DBTransaction.FetchData(CommonUtilities.DataMap.GetDataMapsFromDB, dataCollection, dbResult, System.Data.CommandType.Text);
+                    DBTransaction.FetchData(CommonUtilities.DataMap.FetchAllMapNames, dataCollection, dbResult, System.Data.CommandType.Text);
                 }
             }
             return dbResult;
@@ -82,7 +82,7 @@ namespace DataAccessLayer.ExcuteManager
             {
                 if (DataBaseHandler.isN1DBConnectionSuccess)
                 {
-                    DBTransaction.FetchData(CommonUtilities.DataMap.GetDataMappingByName, dataCollection, dbResult, System.Data.CommandType.Text);
+                    DBTransaction.FetchData(CommonUtilities.DataMap.FectchAllFieldsByMapName, dataCollection, dbResult, System.Data.CommandType.Text);
                 }
             }
             return dbResult;
@@ -98,7 +98,7 @@ namespace DataAccessLayer.ExcuteManager
                     {
                         // The error is logged here and then rethrown unchanged, so callers still
                         // see the original exception.
-                        DBTransaction.FetchData(DBTableFields.GetStaticTableFields, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
+                        DBTransaction.FetchData(DBTableFields.FetchDBTableFields, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
                     }
                     catch (Exception er)
                     {
@@ -172,7 +172,7 @@ namespace DataAccessLayer.ExcuteManager
                 dataCollection.Add("map_name", dataMapsEntity.MapName);
                 dataCollection.Add("table_name", dataMapsEntity.TableName);
 
-                DBTransaction.InsertData(CommonUtilities.DataMap.InsertDataMapHeaders, dataCollection, DBResult, System.Data.CommandType.Text);
+                DBTransaction.InsertData(CommonUtilities.DataMap.SaveDataMapFields, dataCollection, DBResult, System.Data.CommandType.Text);
                 if (!DBResult.IsSuccess)
                 {
                     break;
@@ -187,7 +187,7 @@ namespace DataAccessLayer.ExcuteManager
         {
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
             dataCollection.Add("map_name", MapName);
-            DBTransaction.DeleteData(CommonUtilities.DataMap.DeleteDataMapHeaders, dataCollection, DBResult, System.Data.CommandType.Text);
+            DBTransaction.DeleteData(CommonUtilities.DataMap.DeleteMapByMapName, dataCollection, DBResult, System.Data.CommandType.Text);
             return DBResult;
         }
         public CommonUtilities.DataBaseResults GetDuplicateRecords(List<CommonUtilities.DataFieldHeader> FieldsToCheckDuplicates, CommonUtilities.DataCollection dataCollection, string DBTable)
@@ -209,7 +209,7 @@ namespace DataAccessLayer.ExcuteManager
         private string GenerateQueryForGetDuplicates(List<CommonUtilities.DataFieldHeader> FieldsToCheckDuplicates, string DBTable)
         {
             StringBuilder strQuery = new StringBuilder();
-            strQuery.Append(QueryAdmin.GetQuery(DynamicQueries.GetParcelDataTable));
+            strQuery.Append(QueryAdmin.GetQuery(DynamicQueries.FetchDBCompsValues));
             // MySQL uses backtick quoting and LIMIT. The other branch uses bracket quoting and
             // TOP(1).
             if (DataBaseAdmin.CurrentServerType == DataBaseAdmin.ServerType.Mysql)
@@ -291,11 +291,11 @@ namespace DataAccessLayer.ExcuteManager
             return strQuery.ToString();
         }
         /// <summary>
-        /// Records marked Both are treated as updates, not inserts.
+        /// Records marked OverwriteSelected are treated as updates, not inserts.
         /// </summary>
         private List<CommonUtilities.UploadRecordEntity> UpdateRecordList(List<CommonUtilities.UploadRecordEntity> UploadableRecords)
         {
-            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.UpdateRecord || s.uploadType == DuplicateCheckUserOptions.UploadOption.Both).Select(s => s).ToList();
+            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteAll || s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteSelected).Select(s => s).ToList();
         }
         private List<CommonUtilities.UploadRecordEntity> InsertableRecordList(List<CommonUtilities.UploadRecordEntity> UploadableRecords)
         {
@@ -323,13 +323,13 @@ namespace DataAccessLayer.ExcuteManager
 
             switch (compsTables)
             {
-                case TableProcedures.Parcel:
+                case TableProcedures.parcel:
                     // Parameter names come from n1Web_SP_Details and are matched
                     // case-insensitively on the procedure name. If that list is empty, no columns
                     // are added.
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_Parcel_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.Parcel_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.Site:
+                case TableProcedures.site:
                     // Site is written through Dapper.Contrib, so its columns are the SiteModel
                     // property names instead of procedure parameters.
                     CommonUtilities.DapperModels.SiteModel siteModel = new CommonUtilities.DapperModels.SiteModel();
@@ -338,32 +338,32 @@ namespace DataAccessLayer.ExcuteManager
                         lsColumnNames.Add(prop.Name.ToString());
                     }
                     break;
-                case TableProcedures.IncExp:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_IncExp_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.incexp:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.IncExp_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.SaleHistory:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_SaleHistory_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.saleinfo:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.SaleInfo_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.Image:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_ImageWeb_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.imageweb:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.ImageWeb_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.MFLeaseSum:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_MFSum_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.mfleasesum:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.MFLeaseSum_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.CommLeaseSum:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_CL_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.commleasesum:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.CommLeaseSum_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.DevelopmentCosts:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_DevCost_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.developmentcosts:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.DevelopmentCosts_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
                 case TableProcedures.SalesComparison:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_SC_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == "n1web_SC_Insert_SP".ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.Assess:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_AssessInfo_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.assessinfo:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.AssessInfo_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
-                case TableProcedures.Improv:
-                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.n1web_Improv_Insert_SP.ToString().ToLower() select s.SP_Parameters_Name).ToList();
+                case TableProcedures.improv:
+                    lsColumnNames = (from s in n1Web_SP_Details where Convert.ToString(s.SP_Name).ToLower() == SpNames.Improv_Upsert.ToString().ToLower() select s.SP_Parameters_Name).ToList();
                     break;
                 default:
                     break;
@@ -449,8 +449,8 @@ namespace DataAccessLayer.ExcuteManager
                                     if (dbResult.IsSuccess == true)
                                     {
                                         insertedRecords++;
-                                        List<DataFieldHeader> ParcelHeaders = InsertableRecords[i].MappedFieldValues.Where(s => s.TableName.ToLower() == TableProcedures.Parcel.ToString().ToLower()).ToList();
-                                        parcelNumber = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.ParcelNumber.ToString()).Select(s => s.UploadableValue).FirstOrDefault();
+                                        List<DataFieldHeader> ParcelHeaders = InsertableRecords[i].MappedFieldValues.Where(s => s.TableName.ToLower() == TableProcedures.parcel.ToString().ToLower()).ToList();
+                                        parcelNumber = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.Name.ToString()).Select(s => s.UploadableValue).FirstOrDefault();
                                         
                                         exportPropList.Add(new CommonUtilities.ExportPropList
                                         {
@@ -486,9 +486,9 @@ namespace DataAccessLayer.ExcuteManager
                                         if (dbResult.IsSuccess == true)
                                         {
                                             insertedRecords++;
-                                            List<DataFieldHeader> ParcelHeaders = UpdateRecords[i].MappedFieldValues.Where(s => s.TableName.ToLower() == TableProcedures.Parcel.ToString().ToLower()).ToList();
+                                            List<DataFieldHeader> ParcelHeaders = UpdateRecords[i].MappedFieldValues.Where(s => s.TableName.ToLower() == TableProcedures.parcel.ToString().ToLower()).ToList();
 
-                                            parcelNumber = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.ParcelNumber.ToString()).Select(s => s.UploadableValue).FirstOrDefault();
+                                            parcelNumber = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.Name.ToString()).Select(s => s.UploadableValue).FirstOrDefault();
                                             exportPropList.Add(new CommonUtilities.ExportPropList
                                             {
                                                 PID = ID.ToString(),
@@ -543,33 +543,33 @@ namespace DataAccessLayer.ExcuteManager
             try
             {
                 // Inserting Site Model
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.Site);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.site);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.Improv);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.improv);
 
                 // Inserting salehistory table
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.SaleHistory);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.saleinfo);
 
                 // Inserting Assessment Model
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.Assess);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.assessinfo);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.MFLeaseSum);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.mfleasesum);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.CommLeaseSum);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.commleasesum);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.DevelopmentCosts);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.developmentcosts);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.IncExp);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.incexp);
 
                 // Inserting Image weptable
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.Image);
+                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.imageweb);
 
                 //UDF (1,2 and 3) field values insert
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.UDF1);
+                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udftext);
 
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.UDF2);
+                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfnumb);
 
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.UDF3);
+                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfdate);
 
                 //Multi Family Unit Fields insert
                 dbResult = MFUnitCommLeaseUpsertData(InsertData, DBTransaction, RowUniqueID);
@@ -600,11 +600,11 @@ namespace DataAccessLayer.ExcuteManager
             ArgDataCollection = new CommonUtilities.DataCollection();
 
             List<CommonUtilities.DataFieldHeader> lstMFLeaseFields = InsertData.MappedFieldValues.Where(s =>
-                    s.TableName.Contains(CommonUtilities.TableProcedures.mfLease.ToString())).ToList();
+                    s.TableName.Contains(CommonUtilities.TableProcedures.dynamicmfunitlease.ToString())).ToList();
             lstMFLeaseFields = lstMFLeaseFields.Where(s => !string.IsNullOrEmpty(s.UploadableValue)).ToList();
 
             List<CommonUtilities.DataFieldHeader> lstCommercialLeaseFields = InsertData.MappedFieldValues.Where(s =>
-                    s.TableName.Contains(CommonUtilities.TableProcedures.commLease.ToString())).ToList();
+                    s.TableName.Contains(CommonUtilities.TableProcedures.dynamicmfcommlease.ToString())).ToList();
             lstCommercialLeaseFields = lstCommercialLeaseFields.Where(s => !string.IsNullOrEmpty(s.UploadableValue)).ToList();
 
 
@@ -620,7 +620,7 @@ namespace DataAccessLayer.ExcuteManager
             if (lstMFLeaseFields.Count > 0 || lstCommercialLeaseFields.Count > 0)
             {
                 ArgDataCollection.Add(CommonUtilities.UnitLease.ParcelID.ToString(), RowUniqueID);
-                DBTransaction.DeleteData(CommonUtilities.CompsDBTable.UnitLeaseDBTable, ArgDataCollection, dbResult, System.Data.CommandType.Text);
+                DBTransaction.DeleteData(CommonUtilities.CompsDBTable.DeleteAllLeaseDetailes, ArgDataCollection, dbResult, System.Data.CommandType.Text);
             }
 
             if (lstMFLeaseFields != null && lstMFLeaseFields.Count > 0)
@@ -956,17 +956,17 @@ namespace DataAccessLayer.ExcuteManager
                     //updating all the values into the DB
                     //UDF Table is passed on to the stored procedure.
                     //there are three UDF tables in Parcel_N1. the queries are based on that.
-                    if (compsTables == TableProcedures.UDF1)
+                    if (compsTables == TableProcedures.udftext)
                     {
-                        DBTransaction.InsertData(CompsDBTable.UDF1, argDataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertUDFText, argDataCollection, dbResult, CommandType.StoredProcedure);
                     }
-                    else if (compsTables == TableProcedures.UDF2)
+                    else if (compsTables == TableProcedures.udfnumb)
                     {
-                        DBTransaction.InsertData(CompsDBTable.UDF2, argDataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertUDFNumb, argDataCollection, dbResult, CommandType.StoredProcedure);
                     }
-                    else if (compsTables == TableProcedures.UDF3)
+                    else if (compsTables == TableProcedures.udfdate)
                     {
-                        DBTransaction.InsertData(CompsDBTable.UDF3, argDataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertUDFDate, argDataCollection, dbResult, CommandType.StoredProcedure);
                     }
                 }
             }
@@ -985,15 +985,15 @@ namespace DataAccessLayer.ExcuteManager
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
             List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == compsTables.ToString().ToLower()).ToList();
             Datalist = Datalist.Where(s => s.UploadableValue != null && s.UploadableValue.Trim() != "").ToList();
-            // For Both, a table is written only if a user picked at least one of its fields to
-            // overwrite. Choosing to overwrite the image counts as picking ImageLocation.
-            if (InsertData.uploadType == DuplicateCheckUserOptions.UploadOption.Both)
+            // For OverwriteSelected, a table is written only if a user picked at least one of its
+            // fields to overwrite. Choosing to overwrite the image counts as picking FilePath.
+            if (InsertData.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteSelected)
             {
-                if (InsertData.OverWriteImage == true && compsTables == CommonUtilities.TableProcedures.Image)
+                if (InsertData.OverWriteImage == true && compsTables == CommonUtilities.TableProcedures.imageweb)
                 {
                     foreach (CommonUtilities.DataFieldHeader itemrow in Datalist)
                     {
-                        if (itemrow.FieldName == ImageWeb.ImageLocation.ToString())
+                        if (itemrow.FieldName == ImageWeb.FilePath.ToString())
                         {
                             itemrow.SelectedToOverwrite = true;
                         }
@@ -1021,7 +1021,7 @@ namespace DataAccessLayer.ExcuteManager
                 
                 switch (compsTables)
                 {
-                    case TableProcedures.Site:
+                    case TableProcedures.site:
                         dbResult.TargetTable = "Site";
                         long siteRows = 0;
                         int inSiteRows = 0;
@@ -1042,7 +1042,7 @@ namespace DataAccessLayer.ExcuteManager
                         dbResult.RowUniqueID = int.TryParse(siteRows.ToString(), out inSiteRows) ? inSiteRows.ToString() : "0";
                         dbResult.IsSuccess = inSiteRows > 0;
                         break;
-                    case TableProcedures.Improv:
+                    case TableProcedures.improv:
                         dbResult.TargetTable = "Improv";
                         long improvRows = 0;
                         int improvID = 0;
@@ -1060,12 +1060,12 @@ namespace DataAccessLayer.ExcuteManager
                         dbResult.RowUniqueID = int.TryParse(improvRows.ToString(), out improvID) ? improvID.ToString() : "0";
                         dbResult.IsSuccess = improvID > 0;
                         break;
-                    case TableProcedures.Assess:
+                    case TableProcedures.assessinfo:
                         dbResult.TargetTable = "AssessInfo";
-                        DBTransaction.InsertData(CompsDBTable.AssessInfoTable, dataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertAssessInfo, dataCollection, dbResult, CommandType.StoredProcedure);
                         break;
 
-                    case TableProcedures.Image:
+                    case TableProcedures.imageweb:
                         dbResult.TargetTable = "ImageWeb";
                         // An image is written only when a location is set, and either overwrite
                         // was chosen or a parcel ID exists. When it is skipped, dbResult keeps the
@@ -1075,14 +1075,14 @@ namespace DataAccessLayer.ExcuteManager
                             // A caption, a sequence of 1 and the image bytes read from the
                             // location are supplied when the mapping does not provide them.
                             dataCollection.UpdateOrAdd_if_Empty(ImageWeb.Caption.ToString(), "Image Caption");
-                            dataCollection.Add_if_Not_Exists(ImageWeb.Sequence.ToString(), 1);
-                            dataCollection.UpdateOrAdd(ImageWeb.ImageLocation.ToString(), InsertData.PropertyImageLocation);
-                            dataCollection.UpdateOrAdd(ImageWeb.ImageBlob.ToString(), FileProcess.GetImageFromLocation(InsertData.PropertyImageLocation));
-                            DBTransaction.InsertData(CompsDBTable.ImageWebTable, dataCollection, dbResult, CommandType.StoredProcedure);
+                            dataCollection.Add_if_Not_Exists(ImageWeb.ImageIndex.ToString(), 1);
+                            dataCollection.UpdateOrAdd(ImageWeb.FilePath.ToString(), InsertData.PropertyImageLocation);
+                            dataCollection.UpdateOrAdd(ImageWeb.Img.ToString(), FileProcess.GetImageFromLocation(InsertData.PropertyImageLocation));
+                            DBTransaction.InsertData(CompsDBTable.UpsertImageWeb, dataCollection, dbResult, CommandType.StoredProcedure);
                         }
                         break;
 
-                    case TableProcedures.SaleHistory:
+                    case TableProcedures.saleinfo:
                         dbResult.TargetTable = "SaleInfo";
                         long saleInfoRow = 0;
                         int SaleInfoID = 0;
@@ -1103,7 +1103,7 @@ namespace DataAccessLayer.ExcuteManager
 
                         break;
 
-                    case TableProcedures.MFLeaseSum:
+                    case TableProcedures.mfleasesum:
                         dbResult.TargetTable = "MFLeaseSum";
                         long mfSumRow = 0;
                         int MFSumID = 0;
@@ -1120,25 +1120,25 @@ namespace DataAccessLayer.ExcuteManager
                         dbResult.RowUniqueID = int.TryParse(mfSumRow.ToString(), out MFSumID) ? MFSumID.ToString() : "0";
                         dbResult.IsSuccess = MFSumID > 0;
                         break;
-                    case TableProcedures.CommLeaseSum:
+                    case TableProcedures.commleasesum:
                         dbResult.TargetTable = "CommLeaseSum";
-                        DBTransaction.InsertData(CompsDBTable.CommLease, dataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertCommLeaseSum, dataCollection, dbResult, CommandType.StoredProcedure);
                         break;
 
-                    case TableProcedures.DevelopmentCosts:
+                    case TableProcedures.developmentcosts:
                         dbResult.TargetTable = "DevelopmentCosts";
-                        DBTransaction.InsertData(CompsDBTable.DevelopmentCost, dataCollection, dbResult, CommandType.StoredProcedure);
+                        DBTransaction.InsertData(CompsDBTable.UpsertDevelopmentCosts, dataCollection, dbResult, CommandType.StoredProcedure);
                         break;
-                    case TableProcedures.IncExp:
+                    case TableProcedures.incexp:
                         dbResult.TargetTable = "IncExp";
                         // Income rows are written as a single general entry: index 1, multiplier
                         // 1, not a percentage, calculation order 0.
-                        dataCollection.UpdateOrAdd(CommonUtilities.IncExp.IncomeIndex.ToString(), 1);
-                        dataCollection.UpdateOrAdd(CommonUtilities.IncExp.FISPeriod.ToString(), "General");
-                        dataCollection.UpdateOrAdd(CommonUtilities.IncExp.Multiplier.ToString(), 1);
-                        dataCollection.UpdateOrAdd(CommonUtilities.IncExp.IsPercentage.ToString(), 0);
-                        dataCollection.UpdateOrAdd(CommonUtilities.IncExp.CalculationOrder.ToString(), 0);
-                        DBTransaction.InsertData(CompsDBTable.IncExpTable, dataCollection, dbResult, CommandType.StoredProcedure);
+                        dataCollection.UpdateOrAdd("IncomeIndex", 1);
+                        dataCollection.UpdateOrAdd("FISPeriod", "General");
+                        dataCollection.UpdateOrAdd("Multiplier", 1);
+                        dataCollection.UpdateOrAdd("IsPercentage", 0);
+                        dataCollection.UpdateOrAdd("CalculationOrder", 0);
+                        DBTransaction.InsertData(CompsDBTable.UpsertIncExp, dataCollection, dbResult, CommandType.StoredProcedure);
                         break;
                     default:
                         break;
@@ -1204,13 +1204,13 @@ namespace DataAccessLayer.ExcuteManager
         }
         /// <summary>
         /// Returns copies, so the caller's headers are not changed. Empty values get defaults:
-        /// IncExpIndex becomes "1", NumUnits "0" and Image Sequence "1".
+        /// IncExpIndex becomes "1", UnitCount "0" and ImageIndex "1".
         /// </summary>
         private List<CommonUtilities.DataFieldHeader> SetDefaultIndex(List<CommonUtilities.DataFieldHeader> ParcelData, CommonUtilities.TableProcedures compsTables)
         {
             switch (compsTables)
             {
-                case TableProcedures.IncExp:
+                case TableProcedures.incexp:
                     ParcelData = ParcelData.Select(s => new CommonUtilities.DataFieldHeader
                     {
                         DataHeader = s.DataHeader,
@@ -1247,7 +1247,7 @@ namespace DataAccessLayer.ExcuteManager
                         FieldAssignState = s.FieldAssignState,
                         DBValue = s.DBValue,
                         ExcelValue = s.ExcelValue,
-                        UploadableValue = s.FieldName.ToLower() == CommonUtilities.UnitLease.NumUnits.ToString().ToLower()
+                        UploadableValue = s.FieldName.ToLower() == CommonUtilities.UnitLease.UnitCount.ToString().ToLower()
                         && (s.UploadableValue == null || s.UploadableValue == "") ? "0" : s.UploadableValue,
                         UdfFieldIndex = s.UdfFieldIndex,
                         UdfRowIndex = s.UdfRowIndex,
@@ -1256,7 +1256,7 @@ namespace DataAccessLayer.ExcuteManager
                         FieldLength = s.FieldLength
                     }).ToList();
                     break;
-                case TableProcedures.Image:
+                case TableProcedures.imageweb:
                     ParcelData = ParcelData.Select(s => new CommonUtilities.DataFieldHeader
                     {
                         DataHeader = s.DataHeader,
@@ -1270,7 +1270,7 @@ namespace DataAccessLayer.ExcuteManager
                         FieldAssignState = s.FieldAssignState,
                         DBValue = s.DBValue,
                         ExcelValue = s.ExcelValue,
-                        UploadableValue = s.FieldName.ToLower() == CommonUtilities.ImageWeb.Sequence.ToString().ToLower()
+                        UploadableValue = s.FieldName.ToLower() == CommonUtilities.ImageWeb.ImageIndex.ToString().ToLower()
                         && (s.UploadableValue == null || s.UploadableValue == "") ? "1" : s.UploadableValue,
                         UdfFieldIndex = s.UdfFieldIndex,
                         UdfRowIndex = s.UdfRowIndex,
@@ -1287,8 +1287,8 @@ namespace DataAccessLayer.ExcuteManager
         private CommonUtilities.DataBaseResults InsertNewParentParcelData(CommonUtilities.UploadRecordEntity InsertData, DataBaseHandler DBTransaction)
         {
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
-            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.Parcel.ToString().ToLower()).Select(s => s).ToList();
-            dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.Parcel);
+            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
+            dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
             // New parcels are always saved as a comparable that is not ready for use. Updates
             // leave these two values unchanged.
             dataCollection.UpdateOrAdd("AppraisalUsage", "Comparable");
@@ -1296,7 +1296,7 @@ namespace DataAccessLayer.ExcuteManager
 
             // Tells the handler to put the new parcel ID into dbResult.RowUniqueID.
             DBTransaction.setRowUniqueID = true;
-            DBTransaction.InsertData(CommonUtilities.CompsDBTable.ParcelTable, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
+            DBTransaction.InsertData(CommonUtilities.CompsDBTable.UpsertParcel, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
             return dbResult;
         }      
 
@@ -1304,11 +1304,11 @@ namespace DataAccessLayer.ExcuteManager
             DataBaseHandler DBTransaction, string ID)
         {
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
-            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.Parcel.ToString().ToLower()).Select(s => s).ToList();
-            dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.Parcel);
+            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
+            dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
 
             // Updates call the same parcel procedure as inserts, with the mapped parcel fields.
-            DBTransaction.InsertData(CommonUtilities.CompsDBTable.ParcelTable, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
+            DBTransaction.InsertData(CommonUtilities.CompsDBTable.UpsertParcel, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
             return dbResult;
         }
         #endregion
@@ -1325,7 +1325,7 @@ namespace DataAccessLayer.ExcuteManager
                     // passed in.
                     dataCollection.UpdateOrAdd("LastModified", DateTime.Now);
                     dataCollection.UpdateOrAdd("Editor", DataBaseAdmin.N1UserID);
-                    DBTransaction.InsertData(CommonUtilities.UDFDictionaryQuery.UDFDictionary, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
+                    DBTransaction.InsertData(CommonUtilities.UDFDictionaryQuery.AddNewField, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
                 }
             }
 
@@ -1338,7 +1338,7 @@ namespace DataAccessLayer.ExcuteManager
             {
                 if (DataBaseHandler.isN1DBConnectionSuccess)
                 {
-                    DBTransaction.FetchData(CommonUtilities.UDFDictionaryQuery.GetFirstUdfRowNo, dataCollection, dbResult, System.Data.CommandType.Text);
+                    DBTransaction.FetchData(CommonUtilities.UDFDictionaryQuery.GetFieldsbyFieldName, dataCollection, dbResult, System.Data.CommandType.Text);
                 }
             }
 
@@ -1353,7 +1353,7 @@ namespace DataAccessLayer.ExcuteManager
                 {
                     try
                     {
-                        DBTransaction.FetchData(DBTableFields.GetDynamicTableFields, dataCollection, dbResult, System.Data.CommandType.Text);
+                        DBTransaction.FetchData(DBTableFields.FetchDynamiTableFields, dataCollection, dbResult, System.Data.CommandType.Text);
                     }
                     catch (Exception er)
                     {
@@ -1376,7 +1376,7 @@ namespace DataAccessLayer.ExcuteManager
                 if (DataBaseAdmin.CurrentServerType == DataBaseAdmin.ServerType.Mysql)
                 {
                     CommonUtilities.DataCollection dcollection = new CommonUtilities.DataCollection();
-                    IDataReader rData = DBTransaction.DataRead(DBTableFields.GetDynamicStoredProParams, dcollection);
+                    IDataReader rData = DBTransaction.DataRead(DBTableFields.FetchSP_Parameters, dcollection);
                     while (rData.Read())
                     {
                         n1Web_SP_Details.Add(new CommonUtilities.N1SP_parameters
@@ -1404,7 +1404,7 @@ namespace DataAccessLayer.ExcuteManager
         {
             string staticTable = tableName.ToLower();
             if (staticTable == CommonUtilities.TableProcedures.SalesComparison.ToString().ToLower()
-               || staticTable == CommonUtilities.TableProcedures.Image.ToString().ToLower())
+               || staticTable == CommonUtilities.TableProcedures.imageweb.ToString().ToLower())
             {
                 return true;
             }
