@@ -1307,7 +1307,9 @@ namespace DataAccessLayer.ExcuteManager
             List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
             dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
 
-            // Updates call the same parcel procedure as inserts, with the mapped parcel fields.
+            // Updates call the same parcel procedure as inserts, with the mapped parcel fields and
+            // the ID of the duplicate found in the database.
+            dataCollection.UpdateOrAdd(CommonUtilities.ParcelFields.ID.ToString(), ID);
             DBTransaction.InsertData(CommonUtilities.CompsDBTable.UpsertParcel, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
             return dbResult;
         }
