@@ -8,8 +8,8 @@
 --
 -- Procedure parameters carry the names the code binds (@ID, @Name, ...): the calls pass them by
 -- position, and the data layer builds its argument lists from information_schema.parameters by
--- these names. Inside the bodies, columns are qualified with their table, because a parameter
--- hides a column of the same name. Values arrive as text, as the program holds them ("1,250.5",
+-- these names. Inside the bodies, the columns read are qualified with their table, because a
+-- parameter hides a column of the same name. Values arrive as text, as the program holds them ("1,250.5",
 -- "True", "3/15/2023"); the Value_To* functions turn them into the column types.
 
 -- ---------------------------------------------------------------------------------------------
@@ -668,8 +668,9 @@ CREATE TABLE IF NOT EXISTS udfdate (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- User fields added with Add Field. FieldIndex numbers the fields of one value table (udftext for
--- text, udfnumb for numbers and yes/no, udfdate for dates) from 1; field k is column 0(k-1)%10 of
--- that table's row (k-1) div 10 + 1 for the parcel, e.g. field 12 is UDFText01 of row 2.
+-- text, udfnumb for numbers and yes/no, udfdate for dates) from 1: field k is kept in the parcel's
+-- row (k - 1) div 10 + 1 of that table, column (k - 1) mod 10; e.g. text field 12 is UDFText01 of
+-- row 2.
 CREATE TABLE IF NOT EXISTS udfdictionary (
     ID INT AUTO_INCREMENT PRIMARY KEY,
     FieldName VARCHAR(255) NULL,
@@ -2176,7 +2177,6 @@ CREATE PROCEDURE DynamicView_Build()
 BEGIN
     DECLARE _Columns MEDIUMTEXT;
     DECLARE _Joins MEDIUMTEXT;
-    SET SESSION group_concat_max_len = 16777216;
     SELECT GROUP_CONCAT(', ',
                IF(f.udf_RowIndex = 0,
                   CONCAT('`', f.table_name, '`.`', f.FieldName, '`'),
