@@ -26,8 +26,8 @@ SUDO=""
 
 # The setting must be in place before the server first starts (and so before the package is
 # installed, which initialises the data directory).
-CONF=/etc/mysql/mariadb.conf.d/60-narrative1.cnf
-CONF_TEXT=$'[mysqld]\n# Narrative1 Excel uploader: its SQL names tables in mixed case.\nlower_case_table_names = 1'
+CONF=/etc/mysql/mariadb.conf.d/60-excel-uploader.cnf
+CONF_TEXT=$'[mysqld]\n# Excel uploader: its SQL names tables in mixed case.\nlower_case_table_names = 1'
 conf_changed=0
 if [ "$(cat "$CONF" 2>/dev/null)" != "$CONF_TEXT" ]; then
     $SUDO mkdir -p "$(dirname "$CONF")"
@@ -51,7 +51,7 @@ elif ! $SUDO service mariadb start >/dev/null; then
         exit 1
     fi
     echo "setup-db: MariaDB does not start; initialising $datadir again with lower_case_table_names=1." >&2
-    $SUDO mv "$datadir" "$datadir.before-narrative1.$(date +%s)"
+    $SUDO mv "$datadir" "$datadir.before-excel-uploader.$(date +%s)"
     $SUDO mariadb-install-db --user=mysql --datadir="$datadir" >/dev/null
     $SUDO service mariadb start >/dev/null
 fi
