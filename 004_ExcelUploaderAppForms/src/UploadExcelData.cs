@@ -71,9 +71,11 @@ namespace Excel_Uploader.AppForms
             dbOperationBLL.GetDynamicSPParam();
             //get fields from DB server
             lstCompsDBFields = dbOperationBLL.LstCompsDBFields;
-            // Map names are loaded only when the database returned field definitions.
+            // The grid and the map names are loaded only when the database returned field
+            // definitions.
             if (lstCompsDBFields.Count > 0 || lstContactsDBFields.Count > 0)
             {
+                AssignDBFieldsToGrid(lstCompsDBFields);
                 LoadMappingNames();
             }
             lblConn.Text = dbOperationBLL.GetPrivateDBName();
