@@ -1307,9 +1307,7 @@ namespace DataAccessLayer.ExcuteManager
             List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
             dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
 
-            // Updates call the same parcel procedure as inserts, with the mapped parcel fields and
-            // the ID of the duplicate found in the database.
-            dataCollection.UpdateOrAdd(CommonUtilities.ParcelFields.ID.ToString(), ID);
+            // Updates call the same parcel procedure as inserts, with the mapped parcel fields.
             DBTransaction.InsertData(CommonUtilities.CompsDBTable.UpsertParcel, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
             return dbResult;
         }
