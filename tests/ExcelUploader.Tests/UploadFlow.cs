@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BusinessLogicLayer;
 using CommonUtilities;
+using DataAccessLayer.ExcuteManager;
 using static CommonUtilities.DuplicateCheckUserOptions;
 
 namespace ExcelUploader.Tests
@@ -23,6 +24,8 @@ namespace ExcelUploader.Tests
         public UploadFlow(string path, params string[] duplicateCheckColumns)
         {
             Bll.GetDBTableFieldsAndType();
+            // The window loads the procedures' parameters once a process; so does each flow.
+            DBOperationDAL.n1Web_SP_Details.Clear();
             Bll.GetDynamicSPParam();
             var headers = Excel.FetchAllHeaderFromExcel(path);
             Fields = Excel.AddLeaseFields(Bll.LstCompsDBFields);
