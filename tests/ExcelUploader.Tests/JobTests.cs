@@ -219,6 +219,8 @@ namespace ExcelUploader.Tests
 
             DataRow parcel = Assert.Single(Database.Query("SELECT ID, City, Address FROM parcel WHERE Name=@name", ("@name", name)).Rows.Cast<DataRow>());
             Assert.Equal(("Shelbyville", "12 Main St"), (parcel["City"].ToString(), parcel["Address"].ToString()));
+            DataRow view = Database.Query("SELECT * FROM DynamicView WHERE ID=@id", ("@id", id)).Rows[0];
+            Assert.Equal((1200000m, 10000m, 40000m), (Convert.ToDecimal(view["Sale Price"]), Convert.ToDecimal(view["GBA"]), Convert.ToDecimal(view["Land SF"])));
         }
 
         [Fact]

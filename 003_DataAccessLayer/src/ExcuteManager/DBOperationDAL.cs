@@ -1170,7 +1170,8 @@ namespace DataAccessLayer.ExcuteManager
                     if (index >= 0)
                     {
                         PropertyInfo d = destProps[index];
-                        if (Prop.FieldValue != null)
+                        // An empty value stays null, as it does for the procedures' parameters.
+                        if (Prop.FieldValue != null && Convert.ToString(Prop.FieldValue) != string.Empty)
                         {
                             Type propType = Nullable.GetUnderlyingType(d.PropertyType) ?? d.PropertyType;
                             if (propType.Name == "Boolean")
@@ -1189,7 +1190,7 @@ namespace DataAccessLayer.ExcuteManager
                         }
                         else
                         {
-                            d.SetValue(dest, Prop.FieldValue);
+                            d.SetValue(dest, null);
                         }
                     }
                 }
