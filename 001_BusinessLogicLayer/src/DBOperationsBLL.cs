@@ -235,7 +235,8 @@ namespace BusinessLogicLayer
             {
                 record.MappedFieldValues = GenerateNewUploadableValue(record.MappedFieldValues, record.uploadType);
             }
-            dbResult = dbOperationDAL.SaveUpdateCompsData(uploadableRecords, pgLoadingbar);
+            // The derived figures are worked out from the values that are written.
+            dbResult = dbOperationDAL.SaveUpdateCompsData(GetAllCalculated(uploadableRecords), pgLoadingbar);
             return dbResult;
 
         }

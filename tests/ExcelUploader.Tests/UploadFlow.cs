@@ -44,7 +44,8 @@ namespace ExcelUploader.Tests
         public List<TestReportFields> Test() => Excel.Validate_ExcelData(Fields, Rows, new ProgressBar());
 
         /// <summary>
-        /// One row's fields with its sheet values and derived figures, and the parcels it duplicates.
+        /// One row's fields with its sheet values and, when fields are ticked for the duplicate check,
+        /// its derived figures and the parcels it duplicates.
         /// </summary>
         public List<DataFieldHeader> RecordOf(DataRow row, out List<DataRow> duplicates)
         {
@@ -55,8 +56,12 @@ namespace ExcelUploader.Tests
                 TableName = f.TableName, UdfFieldIndex = f.UdfFieldIndex, UdfRowIndex = f.UdfRowIndex,
                 UdfColumnIndex = f.UdfColumnIndex, FieldVisible = f.FieldVisible, FieldLength = f.FieldLength
             }).ToList(), row);
-            record = new BusinessFormula().CalculateAllFields(record, BusinessFormula.ValueFrom.ExcelValue);
-            duplicates = Bll.CheckForDuplicateRecords(record, TableProcedures.Comps_Table.ToString());
+            duplicates = new List<DataRow>();
+            if (record.Any(f => f.DuplicateCheck))
+            {
+                record = new BusinessFormula().CalculateAllFields(record, BusinessFormula.ValueFrom.ExcelValue);
+                duplicates = Bll.CheckForDuplicateRecords(record, TableProcedures.Comps_Table.ToString());
+            }
             if (duplicates.Count > 0)
                 record = ExcelOperationsBLL.Fill_DBDataRowValues_ToList(record, duplicates[0]);
             return record;
