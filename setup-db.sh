@@ -7,19 +7,17 @@
 #  - writes the settings the program reads: the registry values (Mono keeps the registry in
 #    ~/.mono/registry) that point the common server at this machine, and AppSettings.xml with the
 #    local user's sign-in, in "$USERPROFILE" (default $HOME, as the start command sets it).
-# Run as root, or as a user who may sudo. Safe to run again: rows already stored are kept.
+#  - does the same for the tests' own user, private database (n1test) and profile folder
+#    (tests/profile), so that a test run leaves this user's data as it was.
+# Run it as the user who runs the program (the settings go into that user's home); it uses sudo
+# itself for the rest when not run as root. Safe to run again: rows already stored are kept.
 set -euo pipefail
 cd "$(dirname "$0")"
 
-# The local user of the common database, and the two logins (local passwords of this machine's
-# server, which listens on 127.0.0.1 only).
-WEB_USER=n1local
-WEB_PASS=n1local-pass
+# The login of the common database (a local password of this machine's server, which listens on
+# 127.0.0.1 only).
 COMMON_USER=n1common
 COMMON_PASS=n1common-local
-PRIVATE_DB=n1private
-PRIVATE_USER=n1excel
-PRIVATE_PASS=n1excel-local
 
 SUDO=""
 [ "$(id -u)" -eq 0 ] || SUDO=sudo
@@ -60,6 +58,11 @@ if [ "$($SUDO mariadb -N -e 'SELECT @@lower_case_table_names')" != 1 ]; then
     exit 1
 fi
 
+# Loads one user of the common database, with a private database and a login of its own, and
+# writes its settings: the registry under HOME_DIR, AppSettings.xml under PROFILE_DIR (USERPROFILE).
+# setup_user WEB_USER WEB_PASS PRIVATE_DB PRIVATE_USER PRIVATE_PASS HOME_DIR PROFILE_DIR
+setup_user() {
+local WEB_USER=$1 WEB_PASS=$2 PRIVATE_DB=$3 PRIVATE_USER=$4 PRIVATE_PASS=$5 home=$6 profile=$7
 # Databases and logins (a TCP login from 127.0.0.1 may be matched as localhost, so both).
 {
     echo "CREATE DATABASE IF NOT EXISTS \`$PRIVATE_DB\` CHARACTER SET utf8mb4;"
@@ -80,7 +83,7 @@ fi
 $SUDO mariadb "$PRIVATE_DB" < 003_DataAccessLayer/sql/private_schema.sql
 
 # The registry values DataBaseAdmin reads (HKEY_CURRENT_USER\Software\Narrative1), in Mono's format.
-reg="$HOME/.mono/registry/CurrentUser/software/narrative1"
+reg="$home/.mono/registry/CurrentUser/software/narrative1"
 mkdir -p "$reg"
 cat > "$reg/values.xml" <<XML
 <values>
@@ -96,6 +99,7 @@ XML
 # AppSettings.xml: the sign-in DataBaseHandler.CheckCommonDBConnection reads, in the form its
 # Decrypt reverses (each character shifted up by the length of the value).
 encode() {
+    shopt -u patsub_replacement 2>/dev/null || true  # "&" in a replacement is literal
     local s=$1 n=${#1} out="" i c
     for ((i = 0; i < n; i++)); do
         printf -v c '%d' "'${s:i:1}"
@@ -105,7 +109,7 @@ encode() {
     out=${out//&/&amp;}; out=${out//</&lt;}; out=${out//>/&gt;}; out=${out//\"/&quot;}
     printf '%s' "$out"
 }
-settings="${USERPROFILE:-$HOME}/AppData/Roaming/Narrative1"
+settings="$profile/AppData/Roaming/Narrative1"
 mkdir -p "$settings"
 cat > "$settings/AppSettings.xml" <<XML
 <?xml version="1.0" encoding="utf-8"?>
@@ -114,4 +118,12 @@ cat > "$settings/AppSettings.xml" <<XML
 </AppSettings>
 XML
 
-echo "setup-db: MariaDB ready; common database N1CommonDB (user $WEB_USER), private database $PRIVATE_DB."
+}
+
+# The program's local user, with this user's settings (USERPROFILE defaults to $HOME, as the start
+# command sets it), and the tests' user, with the tests' own profile folder that test.sh points
+# the test run at.
+setup_user n1local n1local-pass n1private n1excel n1excel-local "$HOME" "${USERPROFILE:-$HOME}"
+setup_user n1test n1test-pass n1test n1tester n1tester-local "$PWD/tests/profile" "$PWD/tests/profile"
+
+echo "setup-db: MariaDB ready; common database N1CommonDB with users n1local (private database n1private) and n1test (n1test, for the tests)."

@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace BusinessLogicLayer
 {
     /// <summary>
-    /// Windows API functions. They exist on Windows only: elsewhere (Mono on Linux) a call throws
-    /// DllNotFoundException, which the callers catch.
+    /// Windows API functions. They exist on Windows only: under Mono on Linux a call throws
+    /// EntryPointNotFoundException, which the callers catch.
     /// </summary>
     internal static class NativeMethods
     {

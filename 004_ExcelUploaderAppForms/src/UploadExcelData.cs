@@ -71,11 +71,9 @@ namespace Excel_Uploader.AppForms
             dbOperationBLL.GetDynamicSPParam();
             //get fields from DB server
             lstCompsDBFields = dbOperationBLL.LstCompsDBFields;
-            // The grid and the map names are loaded only when the database returned field
-            // definitions.
+            // Map names are loaded only when the database returned field definitions.
             if (lstCompsDBFields.Count > 0 || lstContactsDBFields.Count > 0)
             {
-                AssignDBFieldsToGrid(lstCompsDBFields);
                 LoadMappingNames();
             }
             lblConn.Text = dbOperationBLL.GetPrivateDBName();

@@ -6,7 +6,8 @@
 -- Load it with the local user's settings set first (setup-db.sh does this):
 --   SET @WebUserName = '...', @WebUserPwd = '...', @DbServerName = '127.0.0.1', @DbServerPort = '3306',
 --       @DbDatabase = '...', @DbLoginName = '...', @DbLoginPassword = '...';
--- Re-runnable: the table is kept, the procedure replaced, and the local user's row rewritten.
+-- Re-runnable, once for each local user: the table is kept, the procedure replaced, and the user's
+-- row rewritten.
 
 CREATE DATABASE IF NOT EXISTS N1CommonDB CHARACTER SET utf8mb4;
 USE N1CommonDB;
@@ -60,10 +61,10 @@ BEGIN
 END//
 DELIMITER ;
 
--- The local user.
-INSERT INTO n1user (ID, N1CompanyID, LName, FName, WebUserName, WebUserPwd, DbLoginName, DbLoginPassword,
+-- The local user (a new row for a new user name, kept by WebUserName).
+INSERT INTO n1user (N1CompanyID, LName, FName, WebUserName, WebUserPwd, DbLoginName, DbLoginPassword,
                     UserRegistrationName, CompanyName, IsSqlServerTF, DbServerName, DbServerPort, DbDatabase)
-VALUES (1, 1, 'User', 'Local', @WebUserName, SHA2(@WebUserPwd, 256), @DbLoginName, @DbLoginPassword,
+VALUES (1, 'User', 'Local', @WebUserName, SHA2(@WebUserPwd, 256), @DbLoginName, @DbLoginPassword,
         @WebUserName, 'Local', 0, @DbServerName, @DbServerPort, @DbDatabase)
 ON DUPLICATE KEY UPDATE
     WebUserName = VALUES(WebUserName), WebUserPwd = VALUES(WebUserPwd), DbLoginName = VALUES(DbLoginName),

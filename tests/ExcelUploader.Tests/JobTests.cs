@@ -6,14 +6,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using BusinessLogicLayer;
 using CommonUtilities;
+using DataAccessLayer.ExcuteManager;
 using Excel_Uploader.AppForms;
 using Xunit;
-using static CommonUtilities.DuplicateCheckUserOptions;
+using static ExcelUploader.Tests.Dialogs;
 
 namespace ExcelUploader.Tests
 {
     /// <summary>
-    /// One test a job, through the program's own classes against the local databases.
+    /// One test a job: each runs the window's own handlers on a started UploadExcelData, answers
+    /// its dialogs, and reads the result from the tests' database or exported files.
     /// </summary>
     public class JobTests
     {
@@ -33,13 +35,9 @@ namespace ExcelUploader.Tests
             });
         }
 
-        private static T Member<T>(object form, string name)
+        private static string SavedMap(string prefix, params (string Header, string Field, bool Duplicate)[] rows)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static DataBaseResults SaveMap(string name, bool exists, params (string Header, string Field, bool Duplicate)[] rows)
-        {
+            string name = prefix + " " + Guid.NewGuid().ToString("N");
             var lists = rows.Select(r =>
             {
                 var row = new DataCollection();
@@ -48,14 +46,34 @@ namespace ExcelUploader.Tests
                 row.Add("duplicate_check", r.Duplicate);
                 return row;
             }).ToList();
-            return new DBOperationsBLL().SaveMapping(lists, new DataFieldHeader { MapName = name, DataMapNameExist = exists, TableName = TableProcedures.Comps_Table.ToString() });
+            Assert.True(new DBOperationsBLL().SaveMapping(lists, new DataFieldHeader { MapName = name, TableName = TableProcedures.Comps_Table.ToString() }).IsSuccess);
+            return name;
         }
 
-        private static UploadExcelData StartedWindow()
+        /// <summary>
+        /// Runs one of the window's event handlers, answering its dialogs; the message boxes shown.
+        /// </summary>
+        private static List<string> Press(UploadExcelData form, string handler, Action<Form> answer = null)
         {
+            MethodInfo method = typeof(UploadExcelData).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            return Answer(() => method.Invoke(form, new object[] { form, EventArgs.Empty }), answer);
+        }
+
+        private static UploadExcelData StartedWindow(string sheet = null)
+        {
+            // The load adds the procedures' parameters to a list kept for the process, which runs
+            // one window; each test starts its own.
+            DBOperationDAL.n1Web_SP_Details.Clear();
             var form = new UploadExcelData();
-            Assert.Empty(Dialogs.Answer(() => typeof(UploadExcelData).GetMethod("UploadExcelDataLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty })));
+            Assert.Empty(Answer(form.Show));
+            if (sheet != null)
+                Assert.Empty(Press(form, "BtnFileUpload_Click", dialog => ChooseFile(dialog, sheet)));
             return form;
+        }
+
+        private static List<string> MapNames(UploadExcelData form)
+        {
+            return Member<ComboBox>(form, "cboFieldMapNames").Items.Cast<object>().Select(i => i.ToString()).ToList();
         }
 
         private static DataGridViewRow GridRow(UploadExcelData form, string field)
@@ -63,61 +81,89 @@ namespace ExcelUploader.Tests
             return Member<DataGridView>(form, "dgViewFieldMap").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["dgColFieldColumn"].Value == field);
         }
 
-        [Fact]
-        public void StartShowsTheDatabaseTheUserTheFieldsAndTheSavedMaps()
+        /// <summary>
+        /// Test, which must pass and enable Upload, then Upload; the message boxes Upload showed.
+        /// </summary>
+        private static List<string> TestAndUpload(UploadExcelData form, Action<Form> answer = null)
         {
-            string map = "Start " + Guid.NewGuid().ToString("N");
-            Assert.True(SaveMap(map, false, ("Town", "City", false)).IsSuccess);
+            Assert.Equal(new[] { "Validation: The excel fields are validated for upload." }, Press(form, "BtnTestData_Click"));
+            Assert.True(Member<Button>(form, "btnUploadData").Enabled);
+            return Press(form, "BtnUploadData_Click", answer);
+        }
+
+        [Fact]
+        public void StartShowsTheDatabaseTheUserAndTheSavedMaps()
+        {
+            string map = SavedMap("Start", ("Town", "City", false));
             using (var form = StartedWindow())
             {
-                Assert.Equal("n1private", Member<Label>(form, "lblConn").Text);
-                Assert.Equal("n1excel", Member<Label>(form, "lblUserName").Text);
-                Assert.NotNull(GridRow(form, "Sale Price"));
-                Assert.Contains(map, Member<ComboBox>(form, "cboFieldMapNames").Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal("n1test", Member<Label>(form, "lblConn").Text);
+                Assert.Equal("n1tester", Member<Label>(form, "lblUserName").Text);
+                Assert.Contains(map, MapNames(form));
             }
         }
 
         [Fact]
-        public void SelectedSheetGivesItsHeadersAndALeaseGroupPerUnitType()
+        public void SelectedSheetFillsTheGridAndIsAutoMappedOrRefused()
         {
-            string path = TestData.WriteSheet(new[] { "Property Name", "No. of Type 1", "No. of Type 2", "Comm 1 Lessee" }, new object[] { "A", 1, 2, "B" });
-            using (var excel = new ExcelOperationsBLL())
+            string sheet = TestData.WriteSheet(new[] { "property_name", "No. of Type 1", "No. of Type 2", "Other" }, new object[] { "A", 1, 2, "C" });
+            using (var form = StartedWindow(sheet))
             {
-                Assert.Equal(new[] { "Comm 1 Lessee", "No. of Type 1", "No. of Type 2", "Property Name" }, excel.FetchAllHeaderFromExcel(path).Select(h => h.DataHeader).OrderBy(h => h));
-                var fields = excel.AddLeaseFields(new List<DataFieldHeader>());
-                Assert.Equal(new[] { "dynamicmfcommlease1", "dynamicmfunitlease1", "dynamicmfunitlease2" }, fields.Select(f => f.TableName).Distinct().OrderBy(t => t));
+                Assert.Equal("property_name", GridRow(form, "Property Name").Cells["dgColData_header"].Value);
+                Assert.Equal("No. of Type 2", GridRow(form, "No. of Type 2").Cells["dgColData_header"].Value);
+                Assert.Equal("", GridRow(form, "City").Cells["dgColData_header"].Value);
+                Assert.Equal(new[] { "", "No. of Type 1", "No. of Type 2", "Other", "property_name" }, Member<DataGridViewComboBoxColumn>(form, "dgColData_header").Items.Cast<string>().OrderBy(h => h));
+
+                string duplicates = TestData.WriteSheet(new[] { "Name", "City", "Name" }, new object[] { "A", "B", "C" });
+                Assert.Contains("duplicate headers", Assert.Single(Press(form, "BtnFileUpload_Click", dialog => ChooseFile(dialog, duplicates))));
+                Assert.Equal("", Member<TextBox>(form, "txtFileLocation").Text);
+                string twoColumns = TestData.WriteSheet(new[] { "Name", "City" }, new object[] { "A", "B" });
+                Assert.Contains("properly formatted", Assert.Single(Press(form, "BtnFileUpload_Click", dialog => ChooseFile(dialog, twoColumns))));
             }
         }
 
         [Fact]
-        public void SavingAMapUnderAnExistingNameReplacesIt()
+        public void SaveThisMapShowsTheUnmappedFieldsThenSavesOrReplacesTheMap()
         {
             string map = "Save " + Guid.NewGuid().ToString("N");
-            Assert.True(SaveMap(map, false, ("Town", "City", false), ("Price", "Price", true)).IsSuccess);
-            Assert.True(SaveMap(map, true, ("Town", "City", true)).IsSuccess);
+            var unmapped = new List<string>();
+            void Answer(Form dialog)
+            {
+                if (dialog is UnMappedExcelFields)
+                {
+                    unmapped.AddRange(Member<ListBox>(dialog, "lstUnMappedFields").Items.Cast<string>());
+                    Member<Button>(dialog, "btnContinue").PerformClick();
+                    return;
+                }
+                Member<ComboBox>(dialog, "cboMapName").Text = map;
+                Member<Button>(dialog, "btnOK").PerformClick();
+            }
 
-            var bll = new DBOperationsBLL();
-            Assert.Single(bll.GetDataMapNames(), m => m.MapName == map);
-            var data = new DataCollection();
-            data.Add("map_name", map);
-            DataFieldHeader saved = Assert.Single(bll.GetDataMappingByName(data));
-            Assert.Equal(("Town", "City", true), (saved.DataHeader, saved.FieldName, saved.DuplicateCheck));
+            using (var form = StartedWindow())
+            {
+                Assert.Equal(new[] { "Select File: Please select an Excel file." }, Press(form, "BtnSaveMap_Click", Answer));
+                Assert.Empty(Press(form, "BtnFileUpload_Click", dialog => ChooseFile(dialog, TestData.WriteSheet(new[] { "Property Name", "City", "Extra Column" }, new object[] { "A", "B", "C" }))));
+
+                Assert.Equal(new[] { "Success: Data map saved successfully." }, Press(form, "BtnSaveMap_Click", Answer));
+                Assert.Equal(new[] { "Extra Column" }, unmapped);
+                Assert.Single(MapNames(form), map);
+                string Saved() => string.Join(", ", Database.Query("SELECT CONCAT(`data header`, '>', `table field`) FROM `data maps` WHERE `map name`=@map ORDER BY 1", ("@map", map)).Rows.Cast<DataRow>().Select(r => r[0]));
+                Assert.Equal("City>City, Property Name>Name", Saved());
+
+                GridRow(form, "City").Cells["dgColData_header"].Value = "";
+                Assert.Equal(new[] { "Success: Data map updated successfully." }, Press(form, "BtnSaveMap_Click", Answer));
+                Assert.Equal("Property Name>Name", Saved());
+                Assert.Single(MapNames(form), map);
+            }
         }
 
         [Fact]
         public void ChoosingASavedMapMapsTheGridByIt()
         {
-            string map = "Choose " + Guid.NewGuid().ToString("N");
-            Assert.True(SaveMap(map, false, ("Town", "City", true)).IsSuccess);
-            string path = TestData.WriteSheet(new[] { "Property Name", "Town", "State" }, new object[] { "A", "B", "C" });
-            using (var form = StartedWindow())
-            using (var excel = new ExcelOperationsBLL())
+            string map = SavedMap("Choose", ("Town", "City", true));
+            using (var form = StartedWindow(TestData.WriteSheet(new[] { "Property Name", "Town", "State" }, new object[] { "A", "B", "C" })))
             {
-                var headers = excel.FetchAllHeaderFromExcel(path);
-                form.GetType().GetField("lstExcelFields", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, headers);
-                var column = Member<DataGridViewComboBoxColumn>(form, "dgColData_header");
-                column.Items.Add("");
-                headers.ForEach(h => column.Items.Add(h.DataHeader));
+                Assert.Equal("State", GridRow(form, "State").Cells["dgColData_header"].Value);
 
                 Member<ComboBox>(form, "cboFieldMapNames").SelectedItem = map;
 
@@ -128,58 +174,71 @@ namespace ExcelUploader.Tests
         }
 
         [Fact]
-        public void RemovingAMapDeletesIt()
+        public void RemovingAMapIsConfirmedThenDeletesIt()
         {
-            string map = "Remove " + Guid.NewGuid().ToString("N");
-            Assert.True(SaveMap(map, false, ("Town", "City", false)).IsSuccess);
-            var bll = new DBOperationsBLL();
-            var data = new DataCollection();
-            data.Add("map_name", map);
-            Assert.True(bll.DeleteExistingMapping(data).IsSuccess);
-            Assert.DoesNotContain(bll.GetDataMapNames(), m => m.MapName == map);
+            string map = SavedMap("Remove", ("Town", "City", false));
+            using (var form = StartedWindow())
+            {
+                Assert.Equal(new[] { "No Map Selected: Please select a data map to remove." }, Press(form, "BtnRemoveMap_Click"));
+
+                Member<ComboBox>(form, "cboFieldMapNames").SelectedItem = map;
+                var shown = Press(form, "BtnRemoveMap_Click");
+
+                Assert.StartsWith("Are you sure?: The selected data map will be removed permanently.", shown[0]);
+                Assert.Equal("Success: The selected data map removed successfully.", shown[1]);
+                Assert.DoesNotContain(map, MapNames(form));
+                Assert.Equal(0, Database.Query("SELECT ID FROM `data maps` WHERE `map name`=@map", ("@map", map)).Rows.Count);
+            }
         }
 
         [Fact]
         public void AddedFieldShowsInTheGridAndIsUploadedAtOnce()
         {
             string label = "View " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var bll = new DBOperationsBLL();
-            DataBaseResults added = bll.SaveNewField(label, "varchar", "", "");
-            Assert.True(added.IsSuccess, added.ErrorMessage);
-            DataBaseResults again = bll.SaveNewField(label, "varchar", "", "");
-            Assert.False(again.IsSuccess);
-            Assert.Contains("already exists", again.ErrorMessage);
-
             string name = "Field " + Guid.NewGuid().ToString("N");
-            string path = TestData.WriteSheet(new[] { "Property Name", "City", label }, new object[] { name, "Dayton", "Lake" });
-            using (var flow = new UploadFlow(path))
+            void Add(Form dialog)
             {
-                Assert.Contains(flow.Fields, f => f.FieldColumn == label && f.FieldVisible && f.TableName == "udftext");
-                Assert.True(flow.Upload(UploadOption.InsertNewRecord).IsSuccess);
+                Member<TextBox>(dialog, "txtFieldLabel").Text = label;
+                Member<Button>(dialog, "btnSave").PerformClick();
+                if (dialog.Visible)
+                    dialog.Close();
+            }
+
+            using (var form = StartedWindow(TestData.WriteSheet(new[] { "Property Name", "City", label }, new object[] { name, "Dayton", "Lake" })))
+            {
+                Assert.Equal(new[] { "Success: The field was added successfully." }, Press(form, "BtnAddField_Click", Add));
+                Assert.Equal(label, GridRow(form, label).Cells["dgColData_header"].Value);
+                Assert.Equal(new[] { "Add Field: The entered field label already exists, please change the field label." }, Press(form, "BtnAddField_Click", Add));
+
+                Assert.Contains("Success: 1 row(s) updated.", TestAndUpload(form));
             }
             Assert.Equal("Lake", Database.Query("SELECT v.`" + label + "` FROM DynamicView v JOIN parcel p ON p.ID=v.ID WHERE p.Name=@name", ("@name", name)).Rows[0][0]);
         }
 
         [Fact]
-        public void TestListsTheCellsThatDoNotFitAndPassesCleanData()
+        public void TestListsTheCellsThatDoNotFitInTheErrorReport()
         {
-            string path = TestData.WriteSheet(new[] { "Property Name", "Sale Price", "Sale Date" }, new object[] { "A", "twelve", "2024-01-01" }, new object[] { "B", 5, "not a date" });
-            using (var flow = new UploadFlow(path))
+            string sheet = TestData.WriteSheet(new[] { "Property Name", "Sale Price", "Sale Date" }, new object[] { "A", "twelve", "2024-01-01" }, new object[] { "B", 5, "not a date" });
+            var errors = new List<string>();
+            using (var form = StartedWindow(sheet))
             {
-                Assert.Equal(new[] { ("Sale Date", 3), ("Sale Price", 2) }, flow.Test().Select(e => (e.DataHeader, e.ExcelRow)).OrderBy(e => e));
+                Assert.Empty(Press(form, "BtnTestData_Click", dialog =>
+                {
+                    errors.AddRange(Member<DataGridView>(dialog, "dgViewErrors").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[2].Value));
+                    Member<Button>(dialog, "btnClose").PerformClick();
+                }));
+                Assert.False(Member<Button>(form, "btnUploadData").Enabled);
             }
+            Assert.Equal(new[] { "Sale Date 3 not a date", "Sale Price 2 twelve" }, errors.OrderBy(e => e));
         }
 
         [Fact]
         public void UploadWritesTheParcelWithItsChildRowsAndDerivedFigures()
         {
             string name = "Upload " + Guid.NewGuid().ToString("N");
-            using (var flow = new UploadFlow(SaleSheet(name)))
+            using (var form = StartedWindow(SaleSheet(name)))
             {
-                Assert.Empty(flow.Test());
-                DataBaseResults result = flow.Upload(UploadOption.InsertNewRecord);
-                Assert.True(result.IsSuccess, result.ErrorMessage);
-                Assert.Equal(1, result.RowsAffected);
+                Assert.Equal(new[] { "Confirm: No fields selected for duplicate check.\n\nDo you want to continue?", "Success: 1 row(s) updated." }, TestAndUpload(form));
             }
 
             DataTable parcel = Database.Query("SELECT ID, City FROM parcel WHERE Name=@name", ("@name", name));
@@ -192,42 +251,57 @@ namespace ExcelUploader.Tests
             Assert.Equal(40000m, Convert.ToDecimal(view["Land SF"]));
             Assert.Equal(350000m, Convert.ToDecimal(view["Total Costs"]));
             Assert.Equal(2, Database.Query("SELECT ID FROM unitlease WHERE ParcelID=@id", ("@id", id)).Rows.Count);
-
-            new ExcelOperationsBLL().ExportUpdateList();
-            Assert.Contains(name, Dialogs.LastExport("Updated_Parcel_List"));
+            Assert.Contains(name, LastExport("Updated_Parcel_List"));
         }
 
         [Fact]
-        public void DuplicateOfAnEarlierUploadIsFoundAndOverwrittenOnlyInTheSelectedFields()
+        public void DuplicateOfAnEarlierUploadIsOverwrittenOnlyInTheSelectedFieldsAndListed()
         {
             string name = "Duplicate " + Guid.NewGuid().ToString("N");
-            using (var flow = new UploadFlow(SaleSheet(name)))
-                Assert.True(flow.Upload(UploadOption.InsertNewRecord).IsSuccess);
+            using (var form = StartedWindow(SaleSheet(name)))
+                TestAndUpload(form);
             object id = Database.Query("SELECT ID FROM parcel WHERE Name=@name", ("@name", name)).Rows[0][0];
 
-            using (var flow = new UploadFlow(SaleSheet(name, "Shelbyville", "99 Other Rd"), "Property Name"))
+            var compared = new List<string>();
+            using (var form = StartedWindow(SaleSheet(name, "Shelbyville", "99 Other Rd")))
             {
-                flow.RecordOf(flow.Rows[0], out List<DataRow> duplicates);
-                Assert.Equal(id.ToString(), Assert.Single(duplicates)["ID"].ToString());
-                DataBaseResults result = flow.Upload(UploadOption.OverwriteSelected, fields =>
+                GridRow(form, "Property Name").Cells["dgColDuplicate_check"].Value = true;
+                var shown = TestAndUpload(form, dialog =>
                 {
-                    fields.First(f => f.FieldColumn == "City").SelectedToOverwrite = true;
-                    return fields;
+                    var rows = Member<DataGridView>(dialog, "dgViewFieldMap").Rows.Cast<DataGridViewRow>().ToList();
+                    compared.AddRange(rows.Select(r => r.Cells["FieldColumn"].Value + ": " + r.Cells["DB_Value"].Value + " / " + r.Cells["Excel_Value"].Value));
+                    Member<RadioButton>(dialog, "rdoOverwriteSelected").Checked = true;
+                    rows.First(r => (string)r.Cells["FieldColumn"].Value == "City").Cells["Select"].Value = true;
+                    Member<CheckBox>(dialog, "chkListofDuplicates").Checked = true;
+                    Member<Button>(dialog, "btnOK").PerformClick();
                 });
-                Assert.True(result.IsSuccess, result.ErrorMessage);
+                Assert.Equal(new[] { "Success: 1 row(s) updated.", "1 Duplicate Record: Do you want to export the duplicate list to excel?" }, shown);
             }
 
+            Assert.Contains("City: Springfield / Shelbyville", compared);
             DataRow parcel = Assert.Single(Database.Query("SELECT ID, City, Address FROM parcel WHERE Name=@name", ("@name", name)).Rows.Cast<DataRow>());
             Assert.Equal(("Shelbyville", "12 Main St"), (parcel["City"].ToString(), parcel["Address"].ToString()));
             DataRow view = Database.Query("SELECT * FROM DynamicView WHERE ID=@id", ("@id", id)).Rows[0];
             Assert.Equal((1200000m, 10000m, 40000m), (Convert.ToDecimal(view["Sale Price"]), Convert.ToDecimal(view["GBA"]), Convert.ToDecimal(view["Land SF"])));
+            var listed = LastExport("Duplicate_List");
+            Assert.Equal(new[] { "Excel data", "Database data" }, listed.Where(c => c.EndsWith(" data")));
+            Assert.Contains(name, listed);
         }
 
         [Fact]
-        public void UnmappedFieldsAreExported()
+        public void UnmappedFieldsAreListedAndExported()
         {
-            new ExcelOperationsBLL().ExportUnmappedExcelList(new List<string> { "Extra Column", "Notes" });
-            Assert.Equal(new[] { "Excel Field Name", "Extra Column", "Notes" }, Dialogs.LastExport("Unmapped_Excel_Fields"));
+            string extra = "Extra " + Guid.NewGuid().ToString("N");
+            using (var form = StartedWindow(TestData.WriteSheet(new[] { "Property Name", extra, "Notes" }, new object[] { "A", "B", "C" })))
+            {
+                Assert.Empty(Press(form, "BtnShowUnMappedFields_Click"));
+                using (var list = Application.OpenForms.OfType<ShowUnMappedExcelFields>().Single())
+                {
+                    Assert.Equal(new[] { extra, "Notes" }, Member<ListBox>(list, "lstUnMappedFields").Items.Cast<string>());
+                    Member<Button>(list, "btnExport").PerformClick();
+                }
+            }
+            Assert.Equal(new[] { "Excel Field Name", extra, "Notes" }, LastExport("Unmapped_Excel_Fields"));
         }
 
         [Fact]
@@ -235,7 +309,7 @@ namespace ExcelUploader.Tests
         {
             var form = new UploadExcelData();
             MethodInfo keyDown = typeof(UploadExcelData).GetMethod("Upload_Excel_Data_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
-            var shown = Dialogs.Answer(() => keyDown.Invoke(form, new object[] { form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.V) }));
+            var shown = Answer(() => keyDown.Invoke(form, new object[] { form, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.V) }));
             Assert.Contains("v28", Assert.Single(shown));
         }
     }
