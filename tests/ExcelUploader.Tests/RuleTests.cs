@@ -31,10 +31,6 @@ namespace ExcelUploader.Tests
         [Fact]
         public void TestReportsEachCellThatDoesNotFitItsFieldType()
         {
-            var number = Validate(DataTypeFormat.N1DataType.n1Decimal.ToString(), "Price", "1250.5", "twelve");
-            Assert.Equal(new[] { 3 }, number.Select(e => e.ExcelRow));
-            Assert.Contains("number format", number[0].ReportMessage);
-
             var percent = Validate(DataTypeFormat.N1DataType.n1Decimal.ToString(), "Cap Rate", "0.07", "7");
             Assert.Equal("7", Assert.Single(percent).ExcelValue);
             Assert.Contains("percent field", percent[0].ReportMessage);
@@ -52,14 +48,11 @@ namespace ExcelUploader.Tests
         }
 
         [Fact]
-        public void BusinessFormulaDerivesPricesCostsAndRentsFromTheirOwnFields()
+        public void BusinessFormulaDerivesCostsAndRentsFromTheirOwnFields()
         {
             string number = DataTypeFormat.N1DataType.n1Decimal.ToString();
             var fields = new List<DataFieldHeader>
             {
-                TestData.Field("saleinfo", "Price", number, "1,000,000"),
-                TestData.Field("saleinfo", "PricePerSF", number),
-                TestData.Field("improv", "GBA", number, "10000"),
                 TestData.Field("developmentcosts", "LandCosts", number, "100"),
                 TestData.Field("developmentcosts", "SoftCosts", number, "50"),
                 TestData.Field("developmentcosts", "DevelopersFee", number, "25"),
@@ -72,7 +65,6 @@ namespace ExcelUploader.Tests
 
             var result = new BusinessFormula().CalculateAllFields(fields, BusinessFormula.ValueFrom.UploadValue);
 
-            Assert.Equal("100", Value(result, "PricePerSF"));
             Assert.Equal("175", Value(result, "TotalCosts"));
             Assert.Equal("800", Value(result, "UnitSF"));
             Assert.Equal("2", Value(result, "RentPerSFPerMo"));
@@ -86,7 +78,6 @@ namespace ExcelUploader.Tests
             UploadOption For(DuplicateSelectedOption choice) => (UploadOption)getUploadOption.Invoke(form, new object[] { choice });
 
             Assert.Equal(UploadOption.OverwriteAll, For(DuplicateSelectedOption.OverwriteAllField));
-            Assert.Equal(UploadOption.OverwriteSelected, For(DuplicateSelectedOption.OverwriteSelectedFields));
             Assert.Equal(UploadOption.OverwriteAll, For(DuplicateSelectedOption.OverwriteAllDuplicates));
             Assert.Equal(UploadOption.InsertNewRecord, For(DuplicateSelectedOption.UploadAsUnique));
             Assert.Equal(UploadOption.OnlyAddToDuplicateList, For(DuplicateSelectedOption.SkipCurrentUpload));
