@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using MySql.Data.MySqlClient;
 using CommonUtilities;
 
@@ -294,6 +295,7 @@ namespace DataAccessLayer
             {
                 ex.Data.Add("Trouble Field", fieldName);
                 logger.Error(ex);
+                throw;
             }
             return sqlcmd;
         }
@@ -316,7 +318,7 @@ namespace DataAccessLayer
             }
             else
             {
-                query = query.ToLower().Replace("ifnull", "ISNull");
+                query = Regex.Replace(query, "ifnull", "ISNull", RegexOptions.IgnoreCase);
                 if (CurrentCommandType == CommandType.StoredProcedure)
                 {
                     query = query.Split('(')[0];

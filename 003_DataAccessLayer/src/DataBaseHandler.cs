@@ -121,10 +121,12 @@ namespace DataAccessLayer
 
             if (System.IO.File.Exists(sPath))
             {
-                XmlTextReader textReader = new XmlTextReader(sPath);
-                textReader.XmlResolver = null;
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.Load(textReader);
+                using (XmlTextReader textReader = new XmlTextReader(sPath))
+                {
+                    textReader.XmlResolver = null;
+                    xmldoc.Load(textReader);
+                }
 
                 sUserName = Decrypt(xmldoc.DocumentElement.ChildNodes[0].Attributes["UserName"].Value);
                 sPwd = Decrypt(xmldoc.DocumentElement.ChildNodes[0].Attributes["Password"].Value);
@@ -276,7 +278,10 @@ namespace DataAccessLayer
             }
             catch (Exception ex)
             {
+                // A failed commit leaves nothing committed: the caller is told, as BeginTransaction does.
+                DataBaseAdmin.HasTransaction = false;
                 logger.Error(ex);
+                throw;
             }
         }
 
@@ -295,6 +300,8 @@ namespace DataAccessLayer
             }
             catch (Exception ex)
             {
+                // The server drops the transaction with a broken connection.
+                DataBaseAdmin.HasTransaction = false;
                 logger.Error(ex);
             }
         }
@@ -378,7 +385,7 @@ namespace DataAccessLayer
                 DBResult.ErrorMessage = ex.Message;
                 DBResult.IsSuccess = false;
                 ex.Data.Clear();
-                ex.Data.Add("Query", da.UpdateCommand.CommandText);
+                ex.Data.Add("Query", da.UpdateCommand?.CommandText);
                 foreach (DataValues dataValues in dataCollection.DataValue)
                 {
                     ex.Data.Add(dataValues.FieldName, dataValues.FieldValue);
@@ -425,12 +432,16 @@ namespace DataAccessLayer
                 DBResult.ErrorMessage = ex.Message;
                 DBResult.IsSuccess = false;
                 ex.Data.Clear();
-                ex.Data.Add("Query", da.InsertCommand.CommandText);
+                ex.Data.Add("Query", da.InsertCommand?.CommandText);
                 foreach (DataValues dataValues in dataCollection.DataValue)
                 {
                     ex.Data.Add(dataValues.FieldName, dataValues.FieldValue);
                 }
                 logger.Error(ex);
+            }
+            finally
+            {
+                ConnectionClose();
             }
         }
 
@@ -449,6 +460,7 @@ namespace DataAccessLayer
                 query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
                 da.SelectCommand = DataBaseAdmin.GetCommand(query, dataCollection);
                 da.SelectCommand.Connection = DataBaseAdmin.con;
+                da.SelectCommand.Transaction = DataBaseAdmin.transaction;
                 da.Fill(DBResult.ResultDataSet);
                 DBResult.IsSuccess = true;
             }
@@ -483,6 +495,7 @@ namespace DataAccessLayer
                 query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
                 da.SelectCommand = DataBaseAdmin.GetCommand(query, dataCollection);
                 da.SelectCommand.Connection = DataBaseAdmin.con;
+                da.SelectCommand.Transaction = DataBaseAdmin.transaction;
                 return da.SelectCommand.ExecuteReader();
             }
             catch (Exception ex)

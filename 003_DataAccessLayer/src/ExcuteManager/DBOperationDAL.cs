@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using Dapper.Contrib;
 using Dapper.Contrib.Extensions;
 
@@ -16,7 +17,7 @@ namespace DataAccessLayer.ExcuteManager
     /// <summary>
     /// Data access for the spreadsheet import: mapping rows, duplicate lookup, and the parcel
     /// upload with its child rows. Methods report through the shared dbResult field instead of
-    /// raising errors, apart from the two fetches that rethrow.
+    /// raising errors, apart from the two fetches that rethrow and a commit that fails.
     /// </summary>
     public class DBOperationDAL
     {
@@ -254,9 +255,9 @@ namespace DataAccessLayer.ExcuteManager
             else
             {
                 // The base query's SELECT is rewritten to SELECT TOP(1) in any of the three
-                // casings, because this branch has no LIMIT clause.
-                strQuery.Replace("Select ", "SELECT TOP(1) ");
-                strQuery.Replace("select ", "SELECT TOP(1) ");
+                // casings, each keeping its own, because this branch has no LIMIT clause.
+                strQuery.Replace("Select ", "Select TOP(1) ");
+                strQuery.Replace("select ", "select TOP(1) ");
                 strQuery.Replace("SELECT ", "SELECT TOP(1) ");
                 foreach (CommonUtilities.DataFieldHeader filed in FieldsToCheckDuplicates)
                 {
@@ -432,8 +433,8 @@ namespace DataAccessLayer.ExcuteManager
                         {
                             DBTransaction.BeginTransaction();
 
-                            // Inserts run before updates. A failed record is skipped, and the loop
-                            // moves on to the next one.
+                            // Inserts run before updates. A failed record ends the upload, and
+                            // nothing is committed.
                             for (int i = 0; i < InsertableRecords.Count; i++)
                             {
                                 dbResult = InsertNewParentParcelData(InsertableRecords[i], DBTransaction);
@@ -467,8 +468,10 @@ namespace DataAccessLayer.ExcuteManager
                                 // Maximum is the total record count but Value is the loop index,
                                 // so the bar is never fully filled by this loop.
                                 pgLoadingbar.Value = i;
+                                if (dbResult.IsSuccess != true)
+                                    break;
                             }
-                            // The update pass runs only if the last insert succeeded or there was
+                            // The update pass runs only if every insert succeeded or there was
                             // nothing to insert.
                             if ((dbResult.IsSuccess == true || InsertableRecords == null || InsertableRecords.Count == 0))
                             {
@@ -502,16 +505,23 @@ namespace DataAccessLayer.ExcuteManager
                                         }
                                     }
                                     pgLoadingbar.Value = i;
+                                    if (dbResult.IsSuccess != true)
+                                        break;
                                 }
                             }
-                            // The commit depends only on the most recent result. Without it,
-                            // disposing the handler ends the transaction uncommitted.
+                            // The commit needs every record to have succeeded; otherwise the
+                            // transaction is rolled back and no parcel is listed as updated.
                             if (dbResult.IsSuccess == true)
                             {
                                 DBTransaction.CommitTransaction();
                                 // Counts records whose parcel and child writes both succeeded,
                                 // inserts and updates together.
                                 dbResult.RowsAffected = insertedRecords;
+                            }
+                            else
+                            {
+                                DBTransaction.RollBackTransaction();
+                                exportPropList.Clear();
                             }
                         }
                     }
@@ -525,16 +535,20 @@ namespace DataAccessLayer.ExcuteManager
             catch (Exception er)
             {
                 // The ID and parcel number of the record being processed are attached to the
-                // logged error. The method then returns whatever dbResult held at that moment.
+                // logged error. Disposing the handler has ended the transaction uncommitted, so the
+                // upload is reported as failed.
                 er.Data.Add("ID", ID.ToString());
                 er.Data.Add("PropertyName", parcelNumber);
                 logger.Error(er);
+                dbResult = new CommonUtilities.DataBaseResults { IsSuccess = false, ErrorMessage = er.Message };
+                exportPropList.Clear();
             }
             return dbResult;
         }
         /// <summary>
-        /// Writes every child table for one parcel in a fixed order. Each call replaces dbResult,
-        /// so the value returned is the result of the last step, the unit and lease rows.
+        /// Writes every child table for one parcel in a fixed order. Each step runs only when the
+        /// ones before it succeeded, so the value returned is the first failure or the last step's
+        /// result, the unit and lease rows.
         /// </summary>
         private CommonUtilities.DataBaseResults UpdateChildData(CommonUtilities.UploadRecordEntity InsertData, DataBaseHandler DBTransaction, string RowUniqueID)
         {
@@ -545,34 +559,34 @@ namespace DataAccessLayer.ExcuteManager
                 // Inserting Site Model
                 dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.site);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.improv);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.improv);
 
                 // Inserting salehistory table
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.saleinfo);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.saleinfo);
 
                 // Inserting Assessment Model
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.assessinfo);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.assessinfo);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.mfleasesum);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.mfleasesum);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.commleasesum);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.commleasesum);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.developmentcosts);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.developmentcosts);
 
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.incexp);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.incexp);
 
                 // Inserting Image weptable
-                dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.imageweb);
+                if (dbResult.IsSuccess) dbResult = InsertCompsDataIntoChildTable(InsertData, DBTransaction, RowUniqueID, TableProcedures.imageweb);
 
                 //UDF (1,2 and 3) field values insert
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udftext);
+                if (dbResult.IsSuccess) dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udftext);
 
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfnumb);
+                if (dbResult.IsSuccess) dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfnumb);
 
-                dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfdate);
+                if (dbResult.IsSuccess) dbResult = UDFFieldInsertUpdateSP(InsertData, DBTransaction, RowUniqueID, TableProcedures.udfdate);
 
                 //Multi Family Unit Fields insert
-                dbResult = MFUnitCommLeaseUpsertData(InsertData, DBTransaction, RowUniqueID);
+                if (dbResult.IsSuccess) dbResult = MFUnitCommLeaseUpsertData(InsertData, DBTransaction, RowUniqueID);
             }
             catch (Exception er)
             {
@@ -842,10 +856,9 @@ namespace DataAccessLayer.ExcuteManager
                     UnitIndex++;
                 }
             }
-            else
+            else if (lstMFLeaseFields.Count == 0)
             {
-                // When there are no commercial lease values, success is reported here whatever the
-                // unit loop returned.
+                // With no lease values at all there is nothing to write, which counts as success.
                 dbResult.IsSuccess = true;
             }
 
@@ -871,15 +884,16 @@ namespace DataAccessLayer.ExcuteManager
             return Value;
         }
         /// <summary>
-        /// Counts the distinct lease tables and renumbers each one's FieldColumn so the table
-        /// numbers run consecutively. For example, with tables mfLease1 and mfLease3, the "3" in
-        /// mfLease3's columns is rewritten as "2" and the count is 2.
+        /// Counts the distinct lease tables and, taking them in the order of their numbers,
+        /// renumbers each one's FieldColumn and FieldName so the table numbers run consecutively.
+        /// For example, with tables mfLease1 and mfLease3, the "3" in mfLease3's columns is
+        /// rewritten as "2" and the count is 2.
         /// </summary>
         private List<CommonUtilities.DataFieldHeader> FilterMFLeaseList(List<CommonUtilities.DataFieldHeader> mfLeaseData, out int MFLeaseCount)
         {
             MFLeaseCount = 0;
             //Get all the tableName's
-            var tableOfMFLeaseData = mfLeaseData.GroupBy(p => p.TableName).Select(g => new CommonUtilities.DataFieldHeader { TableName = g.Key }).ToList();
+            var tableOfMFLeaseData = mfLeaseData.GroupBy(p => p.TableName).OrderBy(g => g.Key.Length).ThenBy(g => g.Key).Select(g => new CommonUtilities.DataFieldHeader { TableName = g.Key }).ToList();
             MFLeaseCount = tableOfMFLeaseData.Count();
 
             int j = 0;
@@ -898,9 +912,11 @@ namespace DataAccessLayer.ExcuteManager
                     {
                         if (mfTableName == mfLUnit.TableName)
                         {
-                            // Changes the FieldColumn values in place, so the caller's
-                            // DataFieldHeader objects are altered.
+                            // Changes the FieldColumn and FieldName values in place, so the
+                            // caller's DataFieldHeader objects are altered; GetLeaseDataValue looks
+                            // a unit's fields up by the new number in FieldName.
                             mfLUnit.FieldColumn = mfLUnit.FieldColumn.Replace(i.ToString(), j.ToString());
+                            mfLUnit.FieldName = new Regex(i.ToString()).Replace(mfLUnit.FieldName, j.ToString(), 1);
                         }
                     }
                 }
@@ -1001,7 +1017,7 @@ namespace DataAccessLayer.ExcuteManager
                 }
                 if (Datalist.Where(s => s.SelectedToOverwrite == true).ToList().Count == 0)
                 {
-                    Datalist = new List<DataFieldHeader>();
+                    Datalist = null;
                 }
             }
             if (Datalist != null)
@@ -1184,8 +1200,7 @@ namespace DataAccessLayer.ExcuteManager
                                 }
                             }
                             // Convert.ChangeType uses the current culture. The first value that
-                            // fails to convert ends the whole mapping, and the fields after it
-                            // keep their defaults.
+                            // fails to convert ends the whole mapping, and the row is not written.
                             d.SetValue(dest, Convert.ChangeType(Prop.FieldValue, propType));
                         }
                         else
@@ -1197,10 +1212,12 @@ namespace DataAccessLayer.ExcuteManager
             }
             catch (Exception er)
             {
-                // The field name and target type are logged, and the error is not passed on.
+                // The field name and target type are logged, and the error is passed on, so the
+                // record fails instead of being written with the fields left out.
                 er.Data.Add("Field Error on: ", fieldName);
                 er.Data.Add("Reflection Error", dest.GetType());
                 logger.Error(er);
+                throw;
             }
         }
         /// <summary>
@@ -1308,7 +1325,9 @@ namespace DataAccessLayer.ExcuteManager
             List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
             dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
 
-            // Updates call the same parcel procedure as inserts, with the mapped parcel fields.
+            // Updates call the same parcel procedure as inserts, with the mapped parcel fields and
+            // the ID of the duplicate found in the database.
+            dataCollection.UpdateOrAdd(CommonUtilities.ParcelFields.ID.ToString(), ID);
             DBTransaction.InsertData(CommonUtilities.CompsDBTable.UpsertParcel, dataCollection, dbResult, System.Data.CommandType.StoredProcedure);
             return dbResult;
         }
