@@ -314,24 +314,19 @@ namespace BusinessLogicLayer
 				//Income structure
 				Calculate_OtherIncome();
 				Calculate_Vacancy();
-				Calculate_VacancyPerSF();
-				Calculate_VacancyPerUnit();
-				// PGI must exist before PGIM and VacancyCost, and VacancyCost before EGI.
+				// PGI must exist before PGIM and VacancyCost, and VacancyCost before EGI and the
+				// vacancy per SF and per unit.
 				Calculate_PGI();
 				Calculate_PGIPerSF();
 				Calculate_PGIPerUnit();
 				Calculate_PGIM();
 				Calculate_VacancyCost();
+				Calculate_VacancyPerSF();
+				Calculate_VacancyPerUnit();
 				Calculate_EGI();
 				Calculate_EGIPerSF();
 				Calculate_EGIPerUnit();
 				Calculate_EGIM();
-				// NOI subtracts TotalExpenses. TotalExpenses is computed only in the expenses
-				// block at the end, so here it holds whatever value it already had.
-				Calculate_NOI();
-				Calculate_NOIPerSF();
-				Calculate_NIM();
-				Calculate_CapRate();
 				// TotalAssessment must precede the tax step, which derives either the tax rate or
 				// the tax amount from it, and the implied value step, which divides it.
 				Calculate_TotalAssessment();
@@ -375,6 +370,11 @@ namespace BusinessLogicLayer
 				Calculate_ExpenseRatio();
 				Calculate_ExpensePerSF();
 				Calculate_ExpensePerUnit();
+				// NOI subtracts TotalExpenses, so it follows the expenses block.
+				Calculate_NOI();
+				Calculate_NOIPerSF();
+				Calculate_NIM();
+				Calculate_CapRate();
 			}
 			catch (Exception ex_On_calculation)
 			{
@@ -990,8 +990,7 @@ namespace BusinessLogicLayer
 
 		/// <summary>
 		/// Convert.ToInt32 on a double rounds to the nearest whole number, with halves going to the
-		/// even neighbour. A non-integer text value here throws FormatException, which ends the
-		/// whole run through the outer catch.
+		/// even neighbour; an imported value is read as a number first, so "12.5" gives 12.
 		/// </summary>
 		private void Calculate_TaxesPerUnit()
 		{
@@ -1008,7 +1007,7 @@ namespace BusinessLogicLayer
 			}
 			else
 			{
-				TaxesPerUnit = System.Convert.ToInt32(FetchValue);
+				TaxesPerUnit = System.Convert.ToInt32(System.Convert.ToDouble(FetchValue));
 			}
 		}
 
@@ -1050,13 +1049,13 @@ namespace BusinessLogicLayer
 			}
 			else
 			{
-				TaxesPerAcre = System.Convert.ToInt32(FetchValue);
+				TaxesPerAcre = System.Convert.ToInt32(System.Convert.ToDouble(FetchValue));
 			}
 		}
 
 		/// <summary>
-		/// The land square footage is read as an integer straight from the site field, not from
-		/// LandSF. Text with a decimal point throws here.
+		/// The land square footage is read as a whole number straight from the site field, not from
+		/// LandSF; text with a decimal point is read as a number first.
 		/// </summary>
 		private void Calculate_TaxesPerLand()
 		{
@@ -1065,7 +1064,7 @@ namespace BusinessLogicLayer
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
-				int landSF = System.Convert.ToInt32(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.LandSF.ToString().ToLower())));
+				int landSF = System.Convert.ToInt32(System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Site.LandSF.ToString().ToLower()))));
 				if (landSF > 0)
 				{
 					TaxesPerLand = System.Convert.ToInt32(Taxes / landSF);
@@ -1075,7 +1074,7 @@ namespace BusinessLogicLayer
 			}
 			else
 			{
-				TaxesPerLand = System.Convert.ToInt32(FetchValue);
+				TaxesPerLand = System.Convert.ToInt32(System.Convert.ToDouble(FetchValue));
 			}
 		}
 		/// <summary>
@@ -1420,6 +1419,7 @@ namespace BusinessLogicLayer
 					Calculate_UnitCount();
 					Calculate_UnitSF();
 					MultifamilyRA = (UnitCount * UnitSF);
+					UpdateValuesToCalculated_Data(Imprv.RentableArea.ToString(), MultifamilyRA.ToString());
 				}
 			}
 			else
@@ -1660,10 +1660,14 @@ namespace BusinessLogicLayer
 				double M = double.Parse(m.Groups["min"].Value);
 				double s = double.Parse(m.Groups["sec"].Value);
 
-				// For example, 40°26'46" gives 40 + 26/60 + 46/3600 ≈ 40.4461.
-				value = d + M / 60.0 + s / 3600.0;
+				// For example, 40°26'46" gives 40 + 26/60 + 46/3600 ≈ 40.4461; minutes and seconds
+				// add to the size of a negative degree, so -40°26'46" gives -40.4461.
+				value = Math.Abs(d) + M / 60.0 + s / 3600.0;
+				if (m.Groups["deg"].Value.StartsWith("-"))
+					value = -value;
 
-				if (m.Groups["pos"].Success)
+				// The hemisphere letter is optional: the group matches empty without one.
+				if (m.Groups["pos"].Length > 0)
 					switch (m.Groups["pos"].Value[0])
 					{
 						// South and west hemispheres make the value negative.

@@ -365,8 +365,12 @@ namespace BusinessLogicLayer
             // twice.
             dbResult = dbOperationDAL.GetFieldDetailsByFieldname(dataCollection);
 
-            // Both branches need a live N1 connection. Without one, the lookup result is returned
-            // unchanged and nothing is saved.
+            // Both branches need a live N1 connection and a lookup that ran. Otherwise the lookup
+            // result is returned unchanged, with its error, and nothing is saved.
+            if (!dbResult.IsSuccess)
+            {
+                return dbResult;
+            }
             if (DataBaseHandler.isN1DBConnectionSuccess && dbResult.ResultDataSet.Tables[0].Rows.Count > 0)
             {
                 dbResult.IsSuccess = false;
