@@ -86,6 +86,7 @@ namespace Excel_Uploader.AppForms
                 DBValue = ListprcID[0].DBValue == null ? "" : ListprcID[0].DBValue;
                 ExcelValue = ListprcID[0].ExcelValue == null ? "" : ListprcID[0].ExcelValue;
                 dgViewFieldMap.Rows[0].Cells["FieldColumn"].Value = "Comps ID";
+                dgViewFieldMap.Rows[0].Cells["FieldColumn"].Tag = FieldColumn;
                 dgViewFieldMap.Rows[0].Cells["DB_Value"].Value = DBValue;
                 dgViewFieldMap.Rows[0].Cells["Excel_Value"].Value = ExcelValue;
                 dgViewFieldMap.Rows[0].DefaultCellStyle.ForeColor = Color.Red;
@@ -168,13 +169,13 @@ namespace Excel_Uploader.AppForms
                     {
                         boolImageOverwrite = true;
                     }
-                    // The loop starts at row 0, so a ticked "Comps ID" row is matched by its
-                    // label, not by the ParcelID column name.
+                    // The loop starts at row 0; a ticked "Comps ID" row is matched by the ParcelID
+                    // column name it keeps in its Tag, the other rows by their label.
                     for (int i = 0; i < dgViewFieldMap.Rows.Count; i++)
                     {
                         if (Convert.ToBoolean(dgViewFieldMap.Rows[i].Cells["Select"].Value))
                         {
-                            _FieldColumn = Convert.ToString(dgViewFieldMap.Rows[i].Cells["FieldColumn"].Value);
+                            _FieldColumn = Convert.ToString(dgViewFieldMap.Rows[i].Cells["FieldColumn"].Tag ?? dgViewFieldMap.Rows[i].Cells["FieldColumn"].Value);
                             // Each ticked row rebuilds the whole list, setting SelectedToOverwrite
                             // on entries whose FieldColumn equals that row's label; the "||
                             // s.SelectedToOverwrite" keeps flags set by earlier ticked rows, so
