@@ -23,15 +23,17 @@ namespace ExcelUploader.Tests
         {
             "Property Name", "Address", "City", "State", "Sale Price", "GBA", "Sale Date", "Land SF",
             "Land Costs", "Soft Costs", "Cap Rate", "No. of Type 1", "Type 1 SF", "Type 1 Rent/Mo.",
-            "Comm 1 Lessee", "Comm 1 SF", "File Path"
+            "Comm 1 Lessee", "Comm 1 SF", "File Path", "No. of Type 2", "No. of Type 3", "Latitude", "Longitude",
+            "Taxes Unit", "PGI", "Vacancy", "Total Expenses"
         };
 
         private static string SaleSheet(string name, string city = "Springfield", string address = "12 Main St")
         {
             return TestData.WriteSheet(SaleHeaders, new object[]
             {
-                name, address, city, "IL", 1200000, 10000, "2024-03-01", 40000,
-                300000, 50000, 0.065, 8, 900, 1500, "Corner Cafe", 1200, ""
+                name, address, city, "IL", 1200000, 10000, "2024-03-01", 40000.5,
+                300000, 50000, 0.065, 8, 900, 1500, "Corner Cafe", 1200, "", "", 4, "40°26'46\"", "-73°59'08\"",
+                12.5, 200000, 0.05, 30000
             });
         }
 
@@ -241,17 +243,37 @@ namespace ExcelUploader.Tests
                 Assert.Equal(new[] { "Confirm: No fields selected for duplicate check.\n\nDo you want to continue?", "Success: 1 row(s) updated." }, TestAndUpload(form));
             }
 
-            DataTable parcel = Database.Query("SELECT ID, City FROM parcel WHERE Name=@name", ("@name", name));
+            DataTable parcel = Database.Query("SELECT ID, City, Lat, Lng FROM parcel WHERE Name=@name", ("@name", name));
             object id = Assert.Single(parcel.Rows.Cast<DataRow>())["ID"];
             Assert.Equal("Springfield", parcel.Rows[0]["City"]);
+            Assert.Equal((40.446111, -73.985556), (Convert.ToDouble(parcel.Rows[0]["Lat"]), Convert.ToDouble(parcel.Rows[0]["Lng"])));
             DataRow view = Database.Query("SELECT * FROM DynamicView WHERE ID=@id", ("@id", id)).Rows[0];
             Assert.Equal(1200000m, Convert.ToDecimal(view["Sale Price"]));
             Assert.Equal(120m, Convert.ToDecimal(view["Price Per SF"]));
             Assert.Equal(10000m, Convert.ToDecimal(view["GBA"]));
-            Assert.Equal(40000m, Convert.ToDecimal(view["Land SF"]));
+            Assert.Equal(40000.5m, Convert.ToDecimal(view["Land SF"]));
             Assert.Equal(350000m, Convert.ToDecimal(view["Total Costs"]));
-            Assert.Equal(2, Database.Query("SELECT ID FROM unitlease WHERE ParcelID=@id", ("@id", id)).Rows.Count);
+            Assert.Equal((1m, 160000m), (Convert.ToDecimal(view["Vacancy Cost Per SF"]), Convert.ToDecimal(view["NOI"])));
+            // Units 1 and 3, the empty unit 2 left out; then the commercial lease.
+            Assert.Equal(new[] { "2 8", "2 4", "32 " }, Database.Query("SELECT CONCAT(UnitPurpose, ' ', IFNULL(UnitCount, '')) FROM unitlease WHERE ParcelID=@id ORDER BY UnitPurpose, UnitIndex", ("@id", id)).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             Assert.Contains(name, LastExport("Updated_Parcel_List"));
+
+            // A row whose write fails leaves the whole upload unsaved, the rows before it too: a
+            // lessee too long for its column, and a survey date the database does not read.
+            string mark = Guid.NewGuid().ToString("N");
+            foreach (var failing in new[] { ("Comm 1 Lessee", new string('x', 300)), ("Survey Date", "March 1, 2024") })
+            {
+                string[] names = { "Kept " + mark, "Failed " + mark, "Later " + mark };
+                string sheet = TestData.WriteSheet(new[] { "Property Name", "Unit Type 1", failing.Item1 },
+                    new object[] { names[0], mark, "" }, new object[] { names[1], mark, failing.Item2 }, new object[] { names[2], mark, "" });
+                using (var form = StartedWindow(sheet))
+                {
+                    Assert.DoesNotContain(TestAndUpload(form), shown => shown.Contains("row(s) updated"));
+                }
+                Assert.DoesNotContain(names[0], LastExport("Updated_Parcel_List"));
+            }
+            Assert.Equal(0, Database.Query("SELECT ID FROM parcel WHERE Name LIKE @mark", ("@mark", "%" + mark)).Rows.Count);
+            Assert.Equal(0, Database.Query("SELECT ID FROM unitlease WHERE UnitType=@mark", ("@mark", mark)).Rows.Count);
         }
 
         [Fact]
@@ -281,8 +303,10 @@ namespace ExcelUploader.Tests
             Assert.Contains("City: Springfield / Shelbyville", compared);
             DataRow parcel = Assert.Single(Database.Query("SELECT ID, City, Address FROM parcel WHERE Name=@name", ("@name", name)).Rows.Cast<DataRow>());
             Assert.Equal(("Shelbyville", "12 Main St"), (parcel["City"].ToString(), parcel["Address"].ToString()));
+            // No site field was ticked, so no site row is written.
+            Assert.Single(Database.Query("SELECT ID FROM site WHERE ParcelID=@id", ("@id", id)).Rows.Cast<DataRow>());
             DataRow view = Database.Query("SELECT * FROM DynamicView WHERE ID=@id", ("@id", id)).Rows[0];
-            Assert.Equal((1200000m, 10000m, 40000m), (Convert.ToDecimal(view["Sale Price"]), Convert.ToDecimal(view["GBA"]), Convert.ToDecimal(view["Land SF"])));
+            Assert.Equal((1200000m, 10000m, 40000.5m), (Convert.ToDecimal(view["Sale Price"]), Convert.ToDecimal(view["GBA"]), Convert.ToDecimal(view["Land SF"])));
             var listed = LastExport("Duplicate_List");
             Assert.Equal(new[] { "Excel data", "Database data" }, listed.Where(c => c.EndsWith(" data")));
             Assert.Contains(name, listed);

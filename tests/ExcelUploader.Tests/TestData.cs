@@ -15,7 +15,7 @@ namespace ExcelUploader.Tests
     internal static class TestData
     {
         /// <summary>
-        /// Writes an .xlsx whose first sheet holds the headers and rows given.
+        /// Writes an .xlsx whose first sheet holds the headers and rows given; text stays text.
         /// </summary>
         public static string WriteSheet(string[] headers, params object[][] rows)
         {
@@ -27,7 +27,7 @@ namespace ExcelUploader.Tests
                     sheet.Cell(1, c + 1).Value = headers[c];
                 for (int r = 0; r < rows.Length; r++)
                     for (int c = 0; c < rows[r].Length; c++)
-                        sheet.Cell(r + 2, c + 1).Value = rows[r][c];
+                        sheet.Cell(r + 2, c + 1).SetValue(rows[r][c]);
                 workbook.SaveAs(path);
             }
             return path;
