@@ -3,7 +3,7 @@
 #  - installs MariaDB when missing, with lower_case_table_names=1 (the code mixes the case of table
 #    names), and starts it;
 #  - creates the common database (the stand-in for the maker's registration server, in
-#    stubs/N1CommonDB) and the private comps database (003_DataAccessLayer/sql), with a login each;
+#    stubs/N1CommonDB) and the private comps database (DataAccessLayer/sql), with a login each;
 #  - writes the settings the program reads: the registry values (Mono keeps the registry in
 #    ~/.mono/registry) that point the common server at this machine, and AppSettings.xml with the
 #    local user's sign-in, in "$USERPROFILE" (default $HOME, as the start command sets it).
@@ -80,7 +80,7 @@ local WEB_USER=$1 WEB_PASS=$2 PRIVATE_DB=$3 PRIVATE_USER=$4 PRIVATE_PASS=$5 home
     echo "    @DbDatabase = '$PRIVATE_DB', @DbLoginName = '$PRIVATE_USER', @DbLoginPassword = '$PRIVATE_PASS';"
     cat stubs/N1CommonDB/common_schema.sql
 } | $SUDO mariadb
-$SUDO mariadb "$PRIVATE_DB" < 003_DataAccessLayer/sql/private_schema.sql
+$SUDO mariadb "$PRIVATE_DB" < DataAccessLayer/sql/private_schema.sql
 
 # The registry values DataBaseAdmin reads (HKEY_CURRENT_USER\Software\Narrative1), in Mono's format.
 reg="$home/.mono/registry/CurrentUser/software/narrative1"

@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 bash ./setup-db.sh
 dotnet build ExcelUploader.slnx -v q
 export MONO_IOMAP=all USERPROFILE="${USERPROFILE:-$HOME}"
-exec mono 004_ExcelUploaderAppForms/bin/Debug/net48/Excel_Uploader.exe
+exec mono Excel_Uploader/bin/Debug/net48/Excel_Uploader.exe
