@@ -9,7 +9,7 @@ using Imprv = CommonUtilities.ImprovFields;
 using Sale = CommonUtilities.SaleInfoFields;
 using UnitLse = CommonUtilities.UnitLease;
 using IncExp = CommonUtilities.IncExp;
-using Asses = CommonUtilities.AssessInfo;
+using Assess = CommonUtilities.AssessInfo;
 using Dev = CommonUtilities.DevelopmentCosts;
 
 namespace BusinessLogicLayer
@@ -67,7 +67,7 @@ namespace BusinessLogicLayer
 
 		private double NoOfOfficeUnits { get; set; }
 
-		private double NoOfretailUnits { get; set; }
+		private double NoOfRetailUnits { get; set; }
 
 		private double NoOfIndustrialUnits { get; set; }
 
@@ -153,7 +153,7 @@ namespace BusinessLogicLayer
 
 		private static double TaxesPerLandSF { get; set; }
 
-		private double ImpiledValue { get; set; }
+		private double ImpliedValue { get; set; }
 
 		private double EqualizationRatio { get; set; }
 
@@ -346,7 +346,7 @@ namespace BusinessLogicLayer
 				Calculate_SiteImprovCostsPerSF();
 				Calculate_OffSiteImprovCostsPerSF();
 				Calculate_BuildingImprovsPerSF();
-				Calculate_FetFfeCostsPerSF();
+				Calculate_FfeCostsPerSF();
 				Calculate_SoftCostsPerSF();
 				Calculate_OtherCostsPerSF();
 				Calculate_ContingencyCostsPerSF();
@@ -376,11 +376,11 @@ namespace BusinessLogicLayer
 				Calculate_NIM();
 				Calculate_CapRate();
 			}
-			catch (Exception ex_On_calculation)
+			catch (Exception ex)
 			{
-				ex_On_calculation.Data.Add("data", this.calculated_Data);
-				ex_On_calculation.Data.Add("valueFrom", valueFromToCalculate);
-				logger.Error(ex_On_calculation);
+				ex.Data.Add("data", this.calculated_Data);
+				ex.Data.Add("valueFrom", valueFromToCalculate);
+				logger.Error(ex);
 			}
 			return this.calculated_Data;
 		}
@@ -582,7 +582,7 @@ namespace BusinessLogicLayer
 			}
 		}
 
-		private void Calculate_EGIPerUnit()
+		private void Calculate_EGIPerSF()
 		{
 			if (GBA > 0)
 			{
@@ -591,7 +591,7 @@ namespace BusinessLogicLayer
 			}
 		}
 
-		private void Calculate_EGIPerSF()
+		private void Calculate_EGIPerUnit()
 		{
 			if (NoOfUnits > 0)
 			{
@@ -688,8 +688,6 @@ namespace BusinessLogicLayer
 
 		private void Calculate_OtherIncome()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.OtherIncome.ToString().ToLower()));
-
 			OtherIncome = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == IncExp.OtherIncome.ToString().ToLower())));
 		}
 
@@ -900,7 +898,7 @@ namespace BusinessLogicLayer
 			}
 		}
 
-		private void Calculate_FetFfeCostsPerSF()
+		private void Calculate_FfeCostsPerSF()
 		{
 			if (GBA > 0)
 			{
@@ -971,7 +969,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesSFGBA.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxesSFGBA.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -979,7 +977,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerSF = (Taxes / (GBA));
 
-					UpdateValuesToCalculated_Data(Asses.TaxesSFGBA.ToString(), Math.Round(TaxesPerSF, 2).ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxesSFGBA.ToString(), Math.Round(TaxesPerSF, 2).ToString());
 				}
 			}
 			else
@@ -994,7 +992,7 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerUnit()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesUnit.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxesUnit.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -1002,7 +1000,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerUnit = System.Convert.ToInt32(Taxes / NoOfUnits);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesUnit.ToString(), TaxesPerUnit.ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxesUnit.ToString(), TaxesPerUnit.ToString());
 				}
 			}
 			else
@@ -1013,7 +1011,7 @@ namespace BusinessLogicLayer
 
 		private void Calculate_TaxesPerLandSF()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesLandSF.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxesLandSF.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -1021,7 +1019,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerLandSF = (Taxes / LandSF);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesLandSF.ToString(), Math.Round(TaxesPerLandSF, 2).ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxesLandSF.ToString(), Math.Round(TaxesPerLandSF, 2).ToString());
 				}
 			}
 			else
@@ -1037,14 +1035,14 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesPerAcre()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesAcre.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxesAcre.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
 				if (LandAcres > 0)
 				{
 					TaxesPerAcre = System.Convert.ToInt32(Taxes / LandAcres);
-					UpdateValuesToCalculated_Data(Asses.TaxesAcre.ToString(), TaxesPerAcre.ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxesAcre.ToString(), TaxesPerAcre.ToString());
 				}
 			}
 			else
@@ -1060,7 +1058,7 @@ namespace BusinessLogicLayer
 		private void Calculate_TaxesPerLand()
 		{
 
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxesLandUnit.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxesLandUnit.ToString().ToLower()));
 
 			if (string.IsNullOrEmpty(FetchValue))
 			{
@@ -1069,7 +1067,7 @@ namespace BusinessLogicLayer
 				{
 					TaxesPerLand = System.Convert.ToInt32(Taxes / landSF);
 
-					UpdateValuesToCalculated_Data(Asses.TaxesLandUnit.ToString(), TaxesPerLand.ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxesLandUnit.ToString(), TaxesPerLand.ToString());
 				}
 			}
 			else
@@ -1083,20 +1081,20 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_ImpliedValue()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.ImpliedValue.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.ImpliedValue.ToString().ToLower()));
 			if (FetchValue == null || FetchValue == "")
 			{
-				EqualizationRatio = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.EqualizationRatio.ToString().ToLower())));
+				EqualizationRatio = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.EqualizationRatio.ToString().ToLower())));
 
 				if (EqualizationRatio > 0)
 				{
-					ImpiledValue = TotalAssessment / EqualizationRatio;
-					UpdateValuesToCalculated_Data(Asses.ImpliedValue.ToString(), ImpiledValue.ToString());
+					ImpliedValue = TotalAssessment / EqualizationRatio;
+					UpdateValuesToCalculated_Data(Assess.ImpliedValue.ToString(), ImpliedValue.ToString());
 				}
 			}
 			else
 			{
-				ImpiledValue = System.Convert.ToDouble(FetchValue);
+				ImpliedValue = System.Convert.ToDouble(FetchValue);
 			}
 		}
 
@@ -1107,11 +1105,11 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TaxesAndTaxRate()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TaxRate.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TaxRate.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
-				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.Taxes.ToString().ToLower()));
+				FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.Taxes.ToString().ToLower()));
 				if (FetchValue != null && FetchValue != "")
 				{
 					Taxes = System.Convert.ToDouble(FetchValue);
@@ -1123,7 +1121,7 @@ namespace BusinessLogicLayer
 					}
 					// The rate is rounded to eight decimals before it is stored.
 					TaxRate = System.Convert.ToDouble(TaxRate.ToString("#0.########"));
-					UpdateValuesToCalculated_Data(Asses.TaxRate.ToString(), TaxRate.ToString());
+					UpdateValuesToCalculated_Data(Assess.TaxRate.ToString(), TaxRate.ToString());
 				}
 			}
 			else
@@ -1132,7 +1130,7 @@ namespace BusinessLogicLayer
 				TaxRate = System.Convert.ToDouble(TaxRate.ToString("#0.########"));
 				// Math.Round gives whole currency units, with halves going to the even neighbour.
 				Taxes = Math.Round((TotalAssessment * TaxRate));
-				UpdateValuesToCalculated_Data(Asses.Taxes.ToString(), Taxes.ToString());
+				UpdateValuesToCalculated_Data(Assess.Taxes.ToString(), Taxes.ToString());
 			}
 		}
 
@@ -1142,15 +1140,15 @@ namespace BusinessLogicLayer
 		/// </summary>
 		private void Calculate_TotalAssessment()
 		{
-			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.TotalAssessment.ToString().ToLower()));
+			FetchValue = GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.TotalAssessment.ToString().ToLower()));
 
 			if (FetchValue == null || FetchValue == "")
 			{
-				LandAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.LandAssessment.ToString().ToLower())));
-				ImprovementAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.ImprovementAssessment.ToString().ToLower())));
-				OtherAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Asses.OtherAssessment.ToString().ToLower())));
+				LandAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.LandAssessment.ToString().ToLower())));
+				ImprovementAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.ImprovementAssessment.ToString().ToLower())));
+				OtherAssessment = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Assess.OtherAssessment.ToString().ToLower())));
 				TotalAssessment = LandAssessment + ImprovementAssessment + OtherAssessment;
-				UpdateValuesToCalculated_Data(Asses.TotalAssessment.ToString(), TotalAssessment.ToString());
+				UpdateValuesToCalculated_Data(Assess.TotalAssessment.ToString(), TotalAssessment.ToString());
 			}
 			else
 			{
@@ -1359,11 +1357,11 @@ namespace BusinessLogicLayer
 		{
 			NoOfMultifamilyUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfMultifamilyUnits.ToString().ToLower())));
 			NoOfOfficeUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfOfficeUnits.ToString().ToLower())));
-			NoOfretailUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfRetailUnits.ToString().ToLower())));
+			NoOfRetailUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfRetailUnits.ToString().ToLower())));
 			NoOfIndustrialUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfIndustrialUnits.ToString().ToLower())));
 			NoOfOtherUnits = System.Convert.ToDouble(GetValueFromList(calculated_Data.Where(s => s.FieldName.ToLower() == Imprv.NoOfOtherUnits.ToString().ToLower())));
 
-			NoOfUnits = NoOfMultifamilyUnits + NoOfOfficeUnits + NoOfretailUnits + NoOfIndustrialUnits + NoOfOtherUnits;
+			NoOfUnits = NoOfMultifamilyUnits + NoOfOfficeUnits + NoOfRetailUnits + NoOfIndustrialUnits + NoOfOtherUnits;
 			if (NoOfUnits > 0)
 			{
 				UpdateValuesToCalculated_Data(Imprv.NoOfUnits.ToString(), NoOfUnits.ToString());

@@ -35,7 +35,6 @@ namespace BusinessLogicLayer
         {
             List<DataFieldHeader> lstDataMapNames = new List<DataFieldHeader>();
 
-            dbResult = new DataBaseResults();
             dbResult = dbOperationDAL.GetDataMapNames(dataCollection);
 
             if (dbResult.IsSuccess)
@@ -59,7 +58,6 @@ namespace BusinessLogicLayer
 
         public void GetDBTableFieldsAndType()
         {
-            dbResult = new DataBaseResults();
             DataColumnCollection dynSPFields = null;
             LstCompsDBFields = new List<DataFieldHeader>();
             LstDBFielddataType = new List<DataFieldHeader>();
@@ -138,7 +136,6 @@ namespace BusinessLogicLayer
 
         public DataBaseResults SaveMapping(List<DataCollection> lstDataCollections, DataFieldHeader dataMapsEntity)
         {
-            dbResult = new DataBaseResults();
             dbResult = dbOperationDAL.SaveMapping(lstDataCollections, dataMapsEntity);
             return dbResult;
         }
@@ -151,7 +148,6 @@ namespace BusinessLogicLayer
         {
             List<DataFieldHeader> listMapData = new List<DataFieldHeader>();
 
-            dbResult = new DataBaseResults();
             dbResult = dbOperationDAL.GetDataMappingByName(dataCollection);
 
             if (dbResult.IsSuccess)
@@ -184,7 +180,6 @@ namespace BusinessLogicLayer
             // blank, the lookup matches on the other field alone.
             List<DataFieldHeader> fieldsToCheckDuplicates = lstMappingFieldsWithValue.
                 Where(s => s.DuplicateCheck && !string.IsNullOrEmpty(s.ExcelValue))
-                .Select(s => s)
                 .ToList();
 
             // With no qualifying fields the database is never queried and an empty list comes
@@ -219,7 +214,7 @@ namespace BusinessLogicLayer
             {
                 dataCollection.Add(
                     fieldsToCheckDuplicates[i].FieldColumn.Replace("  ", "").Replace(" ", "")
-                    , fieldsToCheckDuplicates[i].ExcelValue.ToString());
+                    , fieldsToCheckDuplicates[i].ExcelValue);
             }
 
             return dataCollection;
@@ -227,8 +222,6 @@ namespace BusinessLogicLayer
 
         public DataBaseResults SaveOrUpdateExcelDataToDB(List<UploadRecordEntity> uploadableRecords, string DBTable, ProgressBar pgLoadingbar)
         {
-            dbResult = new DataBaseResults();
-
             // Each record's values are rebuilt for its own upload option before the whole batch
             // goes to the DAL in a single call.
             foreach (UploadRecordEntity record in uploadableRecords)
@@ -346,7 +339,6 @@ namespace BusinessLogicLayer
 
         public DataBaseResults SaveNewField(string fieldName, string fieldType, string fieldFormat, string fieldDescription)
         {
-            dbResult = new DataBaseResults();
             dataCollection = new DataCollection();
             dataCollection.Add("ID", 0);
             // FieldName is the label with spaces removed, and FieldColumn keeps the trimmed label.

@@ -51,20 +51,10 @@ namespace BusinessLogicLayer
 
                 Excel.Range excelRng;
 
-                DataTable rawDataExcelCol = new DataTable("dtExcelColumn");
-
-                DataSet ExcelTable = new DataSet();
-
                 int ColumnCount = xlWorksheet.UsedRange.Cells.Columns.Count;
-                int RowCount = xlWorksheet.UsedRange.Cells.Rows.Count;
 
                 string colValue = "";
-               
-                // Get the value from excel
-                ExcelTable.Tables.Add(rawDataExcelCol);
-                
-                
-                
+
                 for (int ii = 1; ii <= ColumnCount; ii++)
                 {
                     excelRng = (Excel.Range)xlWorksheet.Cells[1, ii];
@@ -107,7 +97,7 @@ namespace BusinessLogicLayer
                         // Killing that process ends the Excel instance even if COM references are
                         // still held.
                         NativeMethods.GetWindowThreadProcessId(new IntPtr(xlApp.Hwnd), out hwnd);
-                        Process.GetProcessById(Convert.ToInt32(hwnd)).Kill();
+                        Process.GetProcessById(hwnd).Kill();
                        
                     }
 
@@ -171,17 +161,15 @@ namespace BusinessLogicLayer
                 xlWorksheet = (Excel.Worksheet)xlWorkbook.Sheets[1];
                 Excel.Range excelRng;
 
-                int ColumnCount = xlWorksheet.UsedRange.Cells.Columns.Count;
                 int RowCount = xlWorksheet.UsedRange.Cells.Rows.Count;
 
                 string colValue = "";
 
-               
                 foreach (DataFieldHeader fields in lstExcelFields)
                 {
                     // Two headers with the same text make this throw. The error is caught below
                     // and the whole load returns empty.
-                    rawDataExcel.Columns.Add(fields.DataHeader, Type.GetType("System.String"));
+                    rawDataExcel.Columns.Add(fields.DataHeader, typeof(string));
                 }
                 DataRow newRows;
                 colValue = "";
@@ -236,7 +224,7 @@ namespace BusinessLogicLayer
                     {
                        
                         NativeMethods.GetWindowThreadProcessId(new IntPtr(xlApp.Hwnd), out hwnd);
-                        Process.GetProcessById(Convert.ToInt32(hwnd)).Kill();
+                        Process.GetProcessById(hwnd).Kill();
                     }
 
 
@@ -277,8 +265,7 @@ namespace BusinessLogicLayer
         public void ExportUpdateList()
         {
             
-            List<ExportPropList> exportList = new List<ExportPropList>();
-           exportList= DataAccessLayer.ExcuteManager.DBOperationDAL.exportPropList;
+            List<ExportPropList> exportList = DBOperationDAL.exportPropList;
             if (exportList.Count > 0)
             {
                 
@@ -294,25 +281,25 @@ namespace BusinessLogicLayer
                     // so application.Cells writes to it.
                     var readingSheet = (Excel.Worksheet)worksheets.Add(worksheets[1], Type.Missing, Type.Missing, Type.Missing);
                     readingSheet.Name = "Updated_Parcel_List";
-                    int rowCount1 = 1;
-                    application.Cells[rowCount1, 1] = "Status";
-                    application.Cells[rowCount1, 2] = "Parcel ID";
-                    application.Cells[rowCount1, 3] = "Property Name";
-                    application.Cells[rowCount1, 4] = "Address";
-                    application.Cells[rowCount1, 5] = "City";
-                    application.Cells[rowCount1, 6] = "County";
-                    application.Cells[rowCount1, 7] = "State";
-                    rowCount1++;
+                    int row = 1;
+                    application.Cells[row, 1] = "Status";
+                    application.Cells[row, 2] = "Parcel ID";
+                    application.Cells[row, 3] = "Property Name";
+                    application.Cells[row, 4] = "Address";
+                    application.Cells[row, 5] = "City";
+                    application.Cells[row, 6] = "County";
+                    application.Cells[row, 7] = "State";
+                    row++;
                     for (int i = 0; i < exportList.Count; i++)
                     {
-                        application.Cells[rowCount1, 1] = exportList[i].Status;
-                        application.Cells[rowCount1, 2] = exportList[i].PID;
-                        application.Cells[rowCount1, 3] = exportList[i].PropertyName;
-                        application.Cells[rowCount1, 4] = exportList[i].Address;
-                        application.Cells[rowCount1, 5] = exportList[i].City;
-                        application.Cells[rowCount1, 6] = exportList[i].County;
-                        application.Cells[rowCount1, 7] = exportList[i].State;
-                        rowCount1++;
+                        application.Cells[row, 1] = exportList[i].Status;
+                        application.Cells[row, 2] = exportList[i].PID;
+                        application.Cells[row, 3] = exportList[i].PropertyName;
+                        application.Cells[row, 4] = exportList[i].Address;
+                        application.Cells[row, 5] = exportList[i].City;
+                        application.Cells[row, 6] = exportList[i].County;
+                        application.Cells[row, 7] = exportList[i].State;
+                        row++;
                        
                     }
 
@@ -352,14 +339,14 @@ namespace BusinessLogicLayer
                     worksheets = application.Sheets;
                     readingSheet = (Excel.Worksheet)worksheets.Add(worksheets[1], Type.Missing, Type.Missing, Type.Missing);
                     readingSheet.Name = "Unmapped_Excel_Fields";
-                    int rowCount1 = 1;
-                    application.Cells[rowCount1, 1] = "Excel Field Name";
-                    rowCount1++;
+                    int row = 1;
+                    application.Cells[row, 1] = "Excel Field Name";
+                    row++;
 
                     for (int i = 0; i < exportList.Count; i++)
                     {
-                        application.Cells[rowCount1, 1] = exportList[i];
-                        rowCount1++;
+                        application.Cells[row, 1] = exportList[i];
+                        row++;
                        
 
                     }
@@ -385,7 +372,7 @@ namespace BusinessLogicLayer
                             {
 
                                 NativeMethods.GetWindowThreadProcessId(new IntPtr(application.Hwnd), out hwnd);
-                                Process.GetProcessById(Convert.ToInt32(hwnd)).Kill();
+                                Process.GetProcessById(hwnd).Kill();
                             }
 
 
@@ -593,13 +580,10 @@ namespace BusinessLogicLayer
         {
             List<TestReportFields> testReportList = new List<TestReportFields>();
 
-            DataBaseResults lggStatus = new DataBaseResults();
-
             // Fields with no spreadsheet header are not mapped and are left out, and the progress
             // bar counts only the rest.
-            lstDataFields = lstDataFields.Where(s => s.DataHeader != null && s.DataHeader != "").ToList().Select(s => s).ToList();
+            lstDataFields = lstDataFields.Where(s => s.DataHeader != null && s.DataHeader != "").ToList();
 
-            lggStatus.IsSuccess = true;
             pgbWorkProgress.Maximum = lstDataFields.Count;
             string ExcelColName = "";
             string TableField = "";
@@ -871,9 +855,9 @@ namespace BusinessLogicLayer
 
 
 
-            for (int iCol3 = 0; iCol3 < DBDataRow.Table.Columns.Count; iCol3++)
+            for (int col = 0; col < DBDataRow.Table.Columns.Count; col++)
             {
-                string colname = DBDataRow.Table.Columns[iCol3].ColumnName;
+                string colname = DBDataRow.Table.Columns[col].ColumnName;
 
                 string comp_col=colname.Replace(" ", "").ToLower();
 
@@ -1010,14 +994,14 @@ namespace BusinessLogicLayer
                     string excheader = DataHeader.DataHeader;
 
 
-                    for (int iCol3 = 0; iCol3 < ExcelRow.Table.Columns.Count; iCol3++)
+                    for (int col = 0; col < ExcelRow.Table.Columns.Count; col++)
                     {
 
-                        string colname = ExcelRow.Table.Columns[iCol3].ColumnName;
+                        string colname = ExcelRow.Table.Columns[col].ColumnName;
 
                         if (!string.IsNullOrEmpty(excheader))
                         {
-                            if (Convert.ToString(colname).ToLower() == excheader.ToLower())
+                            if (colname.ToLower() == excheader.ToLower())
                             {
                                 DataHeader.ExcelValue = ExcelRow[colname].ToString();
                                 break;
