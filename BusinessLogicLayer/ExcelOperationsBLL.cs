@@ -428,7 +428,7 @@ namespace BusinessLogicLayer
         {
 
             bool Valid = false;
-            if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Str.ToString().ToLower())
+            if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Str.ToLower())
             {
                 //validate string
                 if (data_Length>0 && DataValue.Length > data_Length)
@@ -441,7 +441,7 @@ namespace BusinessLogicLayer
                 }
               
             }
-            else if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Bool.ToString().ToLower())
+            else if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Bool.ToLower())
             {
 
                 //validate boolean
@@ -458,11 +458,11 @@ namespace BusinessLogicLayer
 
                 }
             }
-            else if (FieldType == DataTypeFormat.N1DataType.n1Decimal.ToString())
+            else if (FieldType == DataTypeFormat.N1DataType.n1Decimal)
             {
                 //validate as decimal
                 Double Numeric_Val = 0.0;
-                if (FieldType == DataTypeFormat.N1DataType.n1Decimal.ToString())
+                if (FieldType == DataTypeFormat.N1DataType.n1Decimal)
                 {
 
                     // Latitude and longitude columns, found by name in any case, are first
@@ -486,7 +486,7 @@ namespace BusinessLogicLayer
                 // percentFields is matched against the database column name exactly, with case. A
                 // percent value is checked but not normalized: validated_DataValue keeps the cell
                 // text. Negative values pass, since only values above 1 are rejected.
-                if (FieldType == DataTypeFormat.N1DataType.n1Decimal.ToString() && percentFields.Contains(DBColName))
+                if (FieldType == DataTypeFormat.N1DataType.n1Decimal && percentFields.Contains(DBColName))
                 {
                     Valid = Double.TryParse(DataValue, out Numeric_Val);
                     if (Numeric_Val > 1) { return false; }
@@ -507,7 +507,7 @@ namespace BusinessLogicLayer
                 }
                 
             }
-            else if (FieldType == DataTypeFormat.N1DataType.n1Date.ToString())
+            else if (FieldType == DataTypeFormat.N1DataType.n1Date)
             {
 
                 //validate as Date time
@@ -525,7 +525,7 @@ namespace BusinessLogicLayer
                     Valid = (Date_Val >= min && Date_Val <= max);
                 }
          }
-            else if (FieldType == DataTypeFormat.N1DataType.n1Int.ToString())
+            else if (FieldType == DataTypeFormat.N1DataType.n1Int)
             {
                 //validate as integer
                 Valid = false;
@@ -646,7 +646,7 @@ namespace BusinessLogicLayer
                     // already hold this same cell value before the call.
                     if (!Validate_Data(validated_DataValue, FieldType, DBColName, data_Length)) 
                         {
-                        if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Str.ToString().ToLower())
+                        if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Str.ToLower())
                         {
                             // ExcelRow is the list index plus 2 because sheet row 1 holds the
                             // headers. Rows with no values at all were skipped when loading, so
@@ -655,13 +655,13 @@ namespace BusinessLogicLayer
 
                         }
 
-                       else if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Bool.ToString().ToLower())
+                       else if (FieldType.ToLower() == DataTypeFormat.N1DataType.n1Bool.ToLower())
                         {
                             
                             testReportList.Add(new TestReportFields { DataHeader = ExcelColName, DataType = "True or False", ExcelValue = validated_DataValue, ExcelRow = ii + 2, TableField = DBColName, Valid = false, ReportMessage = "The Excel data is not in a boolean format." });
 
                         }
-                        else if (FieldType == DataTypeFormat.N1DataType.n1Decimal.ToString())
+                        else if (FieldType == DataTypeFormat.N1DataType.n1Decimal)
                         {
                            // Commas and percent signs are removed only from the value shown in the
                            // report. The check itself ran on the original text.
@@ -681,13 +681,13 @@ namespace BusinessLogicLayer
                             }
 
                         }
-                        else if (FieldType == DataTypeFormat.N1DataType.n1Date.ToString())
+                        else if (FieldType == DataTypeFormat.N1DataType.n1Date)
                         {
                             
                             testReportList.Add(new TestReportFields { DataHeader = ExcelColName, DataType = FieldType, ExcelValue = validated_DataValue, ExcelRow = ii + 2, TableField = DBColName, Valid = false, ReportMessage = "The Excel data is not in a date format, or is outside the allowed date time range." });
 
                         }
-                        else if (FieldType == DataTypeFormat.N1DataType.n1Int.ToString())
+                        else if (FieldType == DataTypeFormat.N1DataType.n1Int)
                         {
                             validated_DataValue = validated_DataValue.Replace(",", "").Replace("%", "");
                             testReportList.Add(new TestReportFields { DataHeader = ExcelColName, DataType = FieldType, ExcelValue = validated_DataValue, ExcelRow = ii + 2, TableField = DBColName, Valid = false, ReportMessage = "The Excel data may exceed the numeric limit, or may not be in the correct format." });
@@ -732,83 +732,83 @@ namespace BusinessLogicLayer
             for (int jj = 1; jj <= unitType; jj++)
             {
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "UnitType" + jj, FieldColumn = "Unit Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "No.ofType" + jj, FieldColumn = "No. of Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SF", FieldColumn = "Type " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "No.ofRooms", FieldColumn = "Type " + jj + " No. of Rooms", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "BR", FieldColumn = "Type " + jj + " BR", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Baths", FieldColumn = "Type " + jj + " Baths", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/Mo.", FieldColumn = "Type " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF", FieldColumn = "Type " + jj + " Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF/Mo.", FieldColumn = "Type " + jj + " Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "VacantUnits", FieldColumn = "Type " + jj + " Vacant Units", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Floor", FieldColumn = "Type " + jj + " Floor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentMo", FieldColumn = "Type " + jj + " Market Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentSF", FieldColumn = "Type " + jj + " Market Rent/SF.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "UnitType" + jj, FieldColumn = "Unit Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Str });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "No.ofType" + jj, FieldColumn = "No. of Type " + jj, FieldType = DataTypeFormat.N1DataType.n1Int });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SF", FieldColumn = "Type " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "No.ofRooms", FieldColumn = "Type " + jj + " No. of Rooms", FieldType = DataTypeFormat.N1DataType.n1Int });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "BR", FieldColumn = "Type " + jj + " BR", FieldType = DataTypeFormat.N1DataType.n1Int });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Baths", FieldColumn = "Type " + jj + " Baths", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/Mo.", FieldColumn = "Type " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF", FieldColumn = "Type " + jj + " Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Rent/SF/Mo.", FieldColumn = "Type " + jj + " Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "VacantUnits", FieldColumn = "Type " + jj + " Vacant Units", FieldType = DataTypeFormat.N1DataType.n1Int });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "Floor", FieldColumn = "Type " + jj + " Floor", FieldType = DataTypeFormat.N1DataType.n1Str });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentMo", FieldColumn = "Type " + jj + " Market Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "MF_MarketRentSF", FieldColumn = "Type " + jj + " Market Rent/SF.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "DailyRatePerUnit", FieldColumn = "Type " + jj + " Daily Rate/Unit", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SizeM2", FieldColumn = "Type " + jj + " Size M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "RentPerM2", FieldColumn = "Type " + jj + " Rent/M2", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "DailyRatePerUnit", FieldColumn = "Type " + jj + " Daily Rate/Unit", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "SizeM2", FieldColumn = "Type " + jj + " Size M2", FieldType = DataTypeFormat.N1DataType.n1Decimal });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfunitlease.ToString() + jj, FieldVisible = true, FieldName = "Type" + jj + "RentPerM2", FieldColumn = "Type " + jj + " Rent/M2", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
             }
 
             for (int jj = 1; jj <= lessee; jj++)
             {
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessee", FieldColumn = "Comm " + jj + " Lessee", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessee", FieldColumn = "Comm " + jj + " Lessee", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDate", FieldColumn = "Comm " + jj + " Lease Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDate", FieldColumn = "Comm " + jj + " Lease Date", FieldType = DataTypeFormat.N1DataType.n1Date });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseTerm", FieldColumn = "Comm " + jj + " Lease Term", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseTerm", FieldColumn = "Comm " + jj + " Lease Term", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseType", FieldColumn = "Comm " + jj + " Lease Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseType", FieldColumn = "Comm " + jj + " Lease Type", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SF", FieldColumn = "Comm " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SF", FieldColumn = "Comm " + jj + " SF", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSF", FieldColumn = "Comm " + jj + " Effective Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSF", FieldColumn = "Comm " + jj + " Effective Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Rent/Mo.", FieldColumn = "Comm " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Rent/Mo.", FieldColumn = "Comm " + jj + " Rent/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSFMo", FieldColumn = "Comm " + jj + " Effective Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "EffSFMo", FieldColumn = "Comm " + jj + " Effective Rent/SF/Mo.", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Escalations", FieldColumn = "Comm " + jj + " Escalations", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Escalations", FieldColumn = "Comm " + jj + " Escalations", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "PercentRent", FieldColumn = "Comm " + jj + " Percent Rent", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "PercentRent", FieldColumn = "Comm " + jj + " Percent Rent", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessor", FieldColumn = "Comm " + jj + " Lessor", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Lessor", FieldColumn = "Comm " + jj + " Lessor", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationSource", FieldColumn = "Comm " + jj + " Verification Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationSource", FieldColumn = "Comm " + jj + " Verification Source", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "FloorLevel", FieldColumn = "Comm " + jj + " Floor Level", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "FloorLevel", FieldColumn = "Comm " + jj + " Floor Level", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpReimbursements", FieldColumn = "Comm " + jj + " Exp Reimbursements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpReimbursements", FieldColumn = "Comm " + jj + " Exp Reimbursements", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SpaceType", FieldColumn = "Comm " + jj + " Space Type", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "SpaceType", FieldColumn = "Comm " + jj + " Space Type", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Suite", FieldColumn = "Comm " + jj + " Suite", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Suite", FieldColumn = "Comm " + jj + " Suite", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpireDate", FieldColumn = "Comm " + jj + " Expire Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpireDate", FieldColumn = "Comm " + jj + " Expire Date", FieldType = DataTypeFormat.N1DataType.n1Date });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Options", FieldColumn = "Comm " + jj + " Options", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Options", FieldColumn = "Comm " + jj + " Options", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Concessions", FieldColumn = "Comm " + jj + " Concessions", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "Concessions", FieldColumn = "Comm " + jj + " Concessions", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantImprovements", FieldColumn = "Comm " + jj + " Tenant Improvements", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantImprovements", FieldColumn = "Comm " + jj + " Tenant Improvements", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantCAM", FieldColumn = "Comm " + jj + " Tenant CAM", FieldType = DataTypeFormat.N1DataType.n1Int.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "TenantCAM", FieldColumn = "Comm " + jj + " Tenant CAM", FieldType = DataTypeFormat.N1DataType.n1Int });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpenseStop", FieldColumn = "Comm " + jj + " Expense Stop", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "ExpenseStop", FieldColumn = "Comm " + jj + " Expense Stop", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationDate", FieldColumn = "Comm " + jj + " Verification Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "VerificationDate", FieldColumn = "Comm " + jj + " Verification Date", FieldType = DataTypeFormat.N1DataType.n1Date });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDetailComments", FieldColumn = "Comm " + jj + " Lease Detail Comments", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseDetailComments", FieldColumn = "Comm " + jj + " Lease Detail Comments", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSF", FieldColumn = "Comm " + jj + " Base Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSF", FieldColumn = "Comm " + jj + " Base Rent/SF", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSFMo", FieldColumn = "Comm " + jj + " Base Rent/SF/Mo", FieldType = DataTypeFormat.N1DataType.n1Decimal.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_BaseSFMo", FieldColumn = "Comm " + jj + " Base Rent/SF/Mo", FieldType = DataTypeFormat.N1DataType.n1Decimal });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_DataSource", FieldColumn = "Comm " + jj + " Data Source", FieldType = DataTypeFormat.N1DataType.n1Str.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "CL_DataSource", FieldColumn = "Comm " + jj + " Data Source", FieldType = DataTypeFormat.N1DataType.n1Str });
 
-                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseStartDate", FieldColumn = "Comm " + jj + " Start Date", FieldType = DataTypeFormat.N1DataType.n1Date.ToString() });
+                lstCompsDBFields.Add(new DataFieldHeader { TableName = TableProcedures.dynamicmfcommlease.ToString() + jj, FieldVisible = true, FieldName = "Comm" + jj + "LeaseStartDate", FieldColumn = "Comm " + jj + " Start Date", FieldType = DataTypeFormat.N1DataType.n1Date });
             }
 
 
@@ -877,7 +877,7 @@ namespace BusinessLogicLayer
 
                 try
                 {
-                    if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Decimal.ToString())
+                    if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Decimal)
                     {
                         if (!string.IsNullOrEmpty(DataHeader.DBValue))
                         {
@@ -890,7 +890,7 @@ namespace BusinessLogicLayer
                             DataHeader.ExcelValue = Convert.ToDouble(DataHeader.ExcelValue).ToString("###,##0.############");
                         }
                     }
-                    else if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Int.ToString())
+                    else if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Int)
                     {
                         // Int fields whose name contains "TF" are treated as yes/no values. "true"
                         // or "1" become "1"; anything else, including empty, becomes "0".
@@ -946,7 +946,7 @@ namespace BusinessLogicLayer
                         }
 
                     }
-                    else if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Date.ToString())
+                    else if (DataHeader.FieldType == DataTypeFormat.N1DataType.n1Date)
                     {
                         if (!string.IsNullOrEmpty(DataHeader.DBValue))
                         {

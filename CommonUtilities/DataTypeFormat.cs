@@ -7,9 +7,9 @@ namespace CommonUtilities
     public static class DataTypeFormat
     {
         /// <summary>
-        /// The type names a field's FieldType holds. They are text, so that their ToString() is
-        /// the name the checks compare with: "Int" is what the "Created By" rule sets, and
-        /// BusinessFormula strips separators from "int" and "number" fields.
+        /// The type names a field's FieldType holds. They are text, the names the checks compare
+        /// with: "Int" is what the "Created By" rule sets, and BusinessFormula strips separators
+        /// from "int" and "number" fields.
         /// </summary>
         public static class N1DataType
         {

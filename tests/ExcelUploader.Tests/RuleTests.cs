@@ -31,15 +31,15 @@ namespace ExcelUploader.Tests
         [Fact]
         public void TestReportsEachCellThatDoesNotFitItsFieldType()
         {
-            var percent = Validate(DataTypeFormat.N1DataType.n1Decimal.ToString(), "Cap Rate", "0.07", "7");
+            var percent = Validate(DataTypeFormat.N1DataType.n1Decimal, "Cap Rate", "0.07", "7");
             Assert.Equal("7", Assert.Single(percent).ExcelValue);
             Assert.Contains("percent field", percent[0].ReportMessage);
 
-            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Bool.ToString(), "Confidential", "true", "0", "maybe"));
-            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Date.ToString(), "Sale Date", "2024-03-01", "1700-01-01"));
-            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Int.ToString(), "No Of Units", "3.6", "3000000000"));
+            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Bool, "Confidential", "true", "0", "maybe"));
+            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Date, "Sale Date", "2024-03-01", "1700-01-01"));
+            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Int, "No Of Units", "3.6", "3000000000"));
             // "Created By" is checked as a whole number whatever its mapped type.
-            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Str.ToString(), "Created By", "12", "abc"));
+            Assert.Single(Validate(DataTypeFormat.N1DataType.n1Str, "Created By", "12", "abc"));
         }
 
         private static string Value(List<DataFieldHeader> fields, string name)
@@ -50,7 +50,7 @@ namespace ExcelUploader.Tests
         [Fact]
         public void BusinessFormulaDerivesCostsAndRentsFromTheirOwnFields()
         {
-            string number = DataTypeFormat.N1DataType.n1Decimal.ToString();
+            string number = DataTypeFormat.N1DataType.n1Decimal;
             var fields = new List<DataFieldHeader>
             {
                 TestData.Field("developmentcosts", "LandCosts", number, "100"),
