@@ -247,7 +247,6 @@ namespace DataAccessLayer
         {
             if (CurrentServerType == ServerType.Sql)
             {
-                SqlCmd = new SqlCommand();
                 SqlCmd = SqlParameterAdd(query, dataCollection);
                 SqlCmd.CommandText = GetServerTypeQuery(query);
                 SqlCmd.CommandType = CurrentCommandType;
@@ -257,7 +256,6 @@ namespace DataAccessLayer
             }
             else if (CurrentServerType == ServerType.Mysql)
             {
-                MySqlCmd = new MySqlCommand();
                 MySqlCmd = MySqlParameterAdd(query, dataCollection);
                 MySqlCmd.CommandText = GetServerTypeQuery(query);
                 MySqlCmd.CommandType = CurrentCommandType;

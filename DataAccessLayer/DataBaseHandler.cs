@@ -456,8 +456,7 @@ namespace DataAccessLayer
             try
             {
                 DataBaseAdmin.CurrentCommandType = commandType;
-                string query = "";
-                query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
+                string query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
                 da.SelectCommand = DataBaseAdmin.GetCommand(query, dataCollection);
                 da.SelectCommand.Connection = DataBaseAdmin.con;
                 da.SelectCommand.Transaction = DataBaseAdmin.transaction;
@@ -491,8 +490,7 @@ namespace DataAccessLayer
         {
             try
             {
-                string query = "";
-                query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
+                string query = (typeof(string) == queryElement.GetType()) ? queryElement.ToString() : QueryAdmin.GetQuery(queryElement);
                 da.SelectCommand = DataBaseAdmin.GetCommand(query, dataCollection);
                 da.SelectCommand.Connection = DataBaseAdmin.con;
                 da.SelectCommand.Transaction = DataBaseAdmin.transaction;

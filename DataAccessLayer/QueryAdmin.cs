@@ -22,31 +22,31 @@ namespace DataAccessLayer
             // Each branch casts the boxed enum back to its own type so that the matching
             // GetQueryString overload is chosen at compile time. A type that matches no branch
             // falls through, and the caller gets an empty string rather than an exception.
-            if (typeof(CommonUtilities.DataMap).FullName.ToString() == QueryEType)
+            if (typeof(CommonUtilities.DataMap).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.DataMap)QueryElement);
             }
-            else if (typeof(CommonUtilities.DBTableFields).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.DBTableFields).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.DBTableFields)QueryElement);
             }
-            else if (typeof(CommonUtilities.DynamicQueries).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.DynamicQueries).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.DynamicQueries)QueryElement);
             }
-            else if (typeof(CommonUtilities.CompsDBTable).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.CompsDBTable).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.CompsDBTable)QueryElement);
             }
-            else if (typeof(CommonUtilities.UDFDictionaryQuery).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.UDFDictionaryQuery).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.UDFDictionaryQuery)QueryElement);
             }
-            else if (typeof(CommonUtilities.UdfText).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.UdfText).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.UdfText)QueryElement);
             }
-            else if (typeof(CommonUtilities.N1CommonDB).FullName.ToString() == QueryEType)
+            else if (typeof(CommonUtilities.N1CommonDB).FullName == QueryEType)
             {
                 Query = GetQueryString((CommonUtilities.N1CommonDB)QueryElement);
             }

@@ -158,7 +158,7 @@ namespace DataAccessLayer.ExcuteManager
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
             // Keeps only rows whose first value is set and not empty. Every row must have at least
             // one DataValue entry, or indexing [0] throws.
-            lstDataCollections = lstDataCollections.Where(s => s.DataValue[0].FieldValue != null && s.DataValue[0].FieldValue.ToString() != "").Select(s => s).ToList();
+            lstDataCollections = lstDataCollections.Where(s => s.DataValue[0].FieldValue != null && s.DataValue[0].FieldValue.ToString() != "").ToList();
 
             foreach (CommonUtilities.DataCollection fieldrow in lstDataCollections)
             {
@@ -215,30 +215,30 @@ namespace DataAccessLayer.ExcuteManager
             // TOP(1).
             if (DataBaseAdmin.CurrentServerType == DataBaseAdmin.ServerType.Mysql)
             {
-                foreach (CommonUtilities.DataFieldHeader filed in FieldsToCheckDuplicates)
+                foreach (CommonUtilities.DataFieldHeader field in FieldsToCheckDuplicates)
                 {
                     if (DBTable == "Comps_Table")
                     {
-                        if (IsStaticTable(filed.TableName))
+                        if (IsStaticTable(field.TableName))
                         {
-                            strQuery.Append(" And  " + "`" + filed.TableName + "`" + ".`" + filed.FieldName + "`");
+                            strQuery.Append(" And  " + "`" + field.TableName + "`" + ".`" + field.FieldName + "`");
                             // The parameter name is FieldColumn with all spaces removed. For
                             // example, "Sale Price" becomes @SalePrice, so the caller's collection
                             // key must have the same spelling.
-                            strQuery.Append("=@" + filed.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
+                            strQuery.Append("=@" + field.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
                         }
                         else
                         {
                             // Dynamic fields are compared with NULL turned into '', so an empty
                             // spreadsheet cell matches a row where that column is NULL.
-                            strQuery.Append(" And IFNULL(DynamicView." + "`" + filed.FieldColumn + "`" + ",'')");
-                            strQuery.Append("=@" + filed.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
+                            strQuery.Append(" And IFNULL(DynamicView." + "`" + field.FieldColumn + "`" + ",'')");
+                            strQuery.Append("=@" + field.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
                         }
                     }
                     else
                     {
-                        strQuery.Append(" And IFNULL(" + "`" + filed.FieldName + "`" + ",'')");
-                        strQuery.Append("=@" + filed.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
+                        strQuery.Append(" And IFNULL(" + "`" + field.FieldName + "`" + ",'')");
+                        strQuery.Append("=@" + field.FieldColumn.Replace(" " + " ", "").Replace(" ", "").Trim());
                     }
                 }
                 if (DBTable == "Comps_Table")
@@ -259,26 +259,26 @@ namespace DataAccessLayer.ExcuteManager
                 strQuery.Replace("Select ", "Select TOP(1) ");
                 strQuery.Replace("select ", "select TOP(1) ");
                 strQuery.Replace("SELECT ", "SELECT TOP(1) ");
-                foreach (CommonUtilities.DataFieldHeader filed in FieldsToCheckDuplicates)
+                foreach (CommonUtilities.DataFieldHeader field in FieldsToCheckDuplicates)
                 {
                     if (DBTable == "Comps_Table")
                     {
-                        if (IsStaticTable(filed.TableName))
+                        if (IsStaticTable(field.TableName))
                         {
-                            strQuery.Append(" And Isnull(" + filed.TableName + "." + filed.FieldName + ",'')");
+                            strQuery.Append(" And Isnull(" + field.TableName + "." + field.FieldName + ",'')");
                         }
                         else
                         {
-                            strQuery.Append(" And  Isnull(DynamicView." + "[" + filed.FieldColumn + "]" + ",'')");
+                            strQuery.Append(" And  Isnull(DynamicView." + "[" + field.FieldColumn + "]" + ",'')");
                         }
                     }
                     else
                     {
-                        strQuery.Append(" And Isnull(" + "[" + filed.FieldName + "]" + ",'')");
+                        strQuery.Append(" And Isnull(" + "[" + field.FieldName + "]" + ",'')");
                     }
                     // In this branch the parameter name is FieldName, not the space-stripped
                     // FieldColumn used for MySQL.
-                    strQuery.Append("=@" + filed.FieldName);
+                    strQuery.Append("=@" + field.FieldName);
                 }
                 if (DBTable == "Comps_Table")
                 {
@@ -296,11 +296,11 @@ namespace DataAccessLayer.ExcuteManager
         /// </summary>
         private List<CommonUtilities.UploadRecordEntity> UpdateRecordList(List<CommonUtilities.UploadRecordEntity> UploadableRecords)
         {
-            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteAll || s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteSelected).Select(s => s).ToList();
+            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteAll || s.uploadType == DuplicateCheckUserOptions.UploadOption.OverwriteSelected).ToList();
         }
         private List<CommonUtilities.UploadRecordEntity> InsertableRecordList(List<CommonUtilities.UploadRecordEntity> UploadableRecords)
         {
-            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.InsertNewRecord).Select(s => s).ToList();
+            return UploadableRecords.Where(s => s.uploadType == DuplicateCheckUserOptions.UploadOption.InsertNewRecord).ToList();
         }
         private CommonUtilities.DataCollection AddValuesToDataCollections(CommonUtilities.DataCollection dataCollection, List<CommonUtilities.DataFieldHeader> Datalist)
         {
@@ -336,7 +336,7 @@ namespace DataAccessLayer.ExcuteManager
                     CommonUtilities.DapperModels.SiteModel siteModel = new CommonUtilities.DapperModels.SiteModel();
                     foreach (var prop in siteModel.GetType().GetProperties())
                     {
-                        lsColumnNames.Add(prop.Name.ToString());
+                        lsColumnNames.Add(prop.Name);
                     }
                     break;
                 case TableProcedures.incexp:
@@ -455,8 +455,8 @@ namespace DataAccessLayer.ExcuteManager
                                         
                                         exportPropList.Add(new CommonUtilities.ExportPropList
                                         {
-                                            PID = ID.ToString(),
-                                            PropertyName = string.IsNullOrEmpty(parcelNumber) ? "Database Record " + ID.ToString() : parcelNumber,
+                                            PID = ID,
+                                            PropertyName = string.IsNullOrEmpty(parcelNumber) ? "Database Record " + ID : parcelNumber,
                                             Address = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.Address.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
                                             City = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.City.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
                                             County = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.County.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
@@ -494,8 +494,8 @@ namespace DataAccessLayer.ExcuteManager
                                             parcelNumber = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.Name.ToString()).Select(s => s.UploadableValue).FirstOrDefault();
                                             exportPropList.Add(new CommonUtilities.ExportPropList
                                             {
-                                                PID = ID.ToString(),
-                                                PropertyName = string.IsNullOrEmpty(parcelNumber) ? "Database Record " + ID.ToString() : parcelNumber ,
+                                                PID = ID,
+                                                PropertyName = string.IsNullOrEmpty(parcelNumber) ? "Database Record " + ID : parcelNumber ,
                                                 Address = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.Address.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
                                                 City = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.City.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
                                                 County = ParcelHeaders.Where(s => s.FieldName == CommonUtilities.ParcelFields.County.ToString()).Select(s => s.UploadableValue).FirstOrDefault(),
@@ -537,7 +537,7 @@ namespace DataAccessLayer.ExcuteManager
                 // The ID and parcel number of the record being processed are attached to the
                 // logged error. Disposing the handler has ended the transaction uncommitted, so the
                 // upload is reported as failed.
-                er.Data.Add("ID", ID.ToString());
+                er.Data.Add("ID", ID);
                 er.Data.Add("PropertyName", parcelNumber);
                 logger.Error(er);
                 dbResult = new CommonUtilities.DataBaseResults { IsSuccess = false, ErrorMessage = er.Message };
@@ -610,7 +610,6 @@ namespace DataAccessLayer.ExcuteManager
             CommonUtilities.DataCollection ArgDataCollection;
 
             dbResult = new CommonUtilities.DataBaseResults();
-            StringBuilder strQuery = new StringBuilder();
             ArgDataCollection = new CommonUtilities.DataCollection();
 
             List<CommonUtilities.DataFieldHeader> lstMFLeaseFields = InsertData.MappedFieldValues.Where(s =>
@@ -938,7 +937,7 @@ namespace DataAccessLayer.ExcuteManager
 
             List<CommonUtilities.DataFieldHeader> lstDataFields = InsertData.MappedFieldValues.Where(s =>
                 s.TableName.ToLower().Trim() == compsTables.ToString().ToLower() &&
-                s.UploadableValue != null && s.UploadableValue.Trim() != "").Select(s => s)
+                s.UploadableValue != null && s.UploadableValue.Trim() != "")
                 .OrderBy(s => s.UdfFieldIndex).ToList();
 
             if (lstDataFields != null && lstDataFields.Count > 0)
@@ -1024,7 +1023,7 @@ namespace DataAccessLayer.ExcuteManager
             {
                 // The list is rebuilt here from every mapped field for the table, empty values
                 // included, so the write below runs whenever this point is reached.
-                Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == compsTables.ToString().ToLower()).Select(s => s).ToList();
+                Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == compsTables.ToString().ToLower()).ToList();
                 // Fills the fixed default values described in SetDefaultIndex before the argument
                 // list is built.
                 Datalist = SetDefaultIndex(Datalist, compsTables);
@@ -1106,7 +1105,7 @@ namespace DataAccessLayer.ExcuteManager
                         int.TryParse(DataBaseAdmin.N1UserID, out SaleInfoUserID);
                         SaleInfoModel saleInfoModel = new SaleInfoModel();
                         MapProps(dataCollection, saleInfoModel);
-                        saleInfoModel.ActiveStatus = true; ;
+                        saleInfoModel.ActiveStatus = true;
                         saleInfoModel.IsDeleted = false;
                         // IsExcel marks the sale as coming from this spreadsheet import.
                         saleInfoModel.IsExcel = true;
@@ -1305,7 +1304,7 @@ namespace DataAccessLayer.ExcuteManager
         private CommonUtilities.DataBaseResults InsertNewParentParcelData(CommonUtilities.UploadRecordEntity InsertData, DataBaseHandler DBTransaction)
         {
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
-            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
+            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).ToList();
             dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
             // New parcels are always saved as a comparable that is not ready for use. Updates
             // leave these two values unchanged.
@@ -1322,7 +1321,7 @@ namespace DataAccessLayer.ExcuteManager
             DataBaseHandler DBTransaction, string ID)
         {
             CommonUtilities.DataCollection dataCollection = new CommonUtilities.DataCollection();
-            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).Select(s => s).ToList();
+            List<CommonUtilities.DataFieldHeader> Datalist = InsertData.MappedFieldValues.Where(s => s.TableName.ToLower().Trim() == TableProcedures.parcel.ToString().ToLower()).ToList();
             dataCollection = AddValuesToDataCollections(dataCollection, Datalist, TableProcedures.parcel);
 
             // Updates call the same parcel procedure as inserts, with the mapped parcel fields and
