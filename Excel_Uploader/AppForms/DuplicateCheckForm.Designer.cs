@@ -16,7 +16,7 @@ namespace Excel_Uploader.AppForms
         private Custom_Controls.radioButtonControl rdoSkipAllDuplicates;
         private Custom_Controls.radioButtonControl rdoSkipCurrent_RemainingUploads;
         private Custom_Controls.radioButtonControl rdoUploadUnique;
-        private Custom_Controls.radioButtonControl rdoOverwiteAllDuplicates;
+        private Custom_Controls.radioButtonControl rdoOverwriteAllDuplicates;
         private Custom_Controls.radioButtonControl rdoOverwriteSelected;
         private Custom_Controls.radioButtonControl rdoOverwriteAll;
         private System.Windows.Forms.PictureBox PicExcelPic;
@@ -73,7 +73,7 @@ namespace Excel_Uploader.AppForms
             this.rdoSkipAllDuplicates = new Excel_Uploader.Custom_Controls.radioButtonControl();
             this.rdoSkipCurrent_RemainingUploads = new Excel_Uploader.Custom_Controls.radioButtonControl();
             this.rdoUploadUnique = new Excel_Uploader.Custom_Controls.radioButtonControl();
-            this.rdoOverwiteAllDuplicates = new Excel_Uploader.Custom_Controls.radioButtonControl();
+            this.rdoOverwriteAllDuplicates = new Excel_Uploader.Custom_Controls.radioButtonControl();
             this.rdoOverwriteSelected = new Excel_Uploader.Custom_Controls.radioButtonControl();
             this.rdoOverwriteAll = new Excel_Uploader.Custom_Controls.radioButtonControl();
             this.panel1.SuspendLayout();
@@ -238,7 +238,7 @@ namespace Excel_Uploader.AppForms
             this.grpDuplicateCheck.Controls.Add(this.rdoSkipAllDuplicates);
             this.grpDuplicateCheck.Controls.Add(this.rdoSkipCurrent_RemainingUploads);
             this.grpDuplicateCheck.Controls.Add(this.rdoUploadUnique);
-            this.grpDuplicateCheck.Controls.Add(this.rdoOverwiteAllDuplicates);
+            this.grpDuplicateCheck.Controls.Add(this.rdoOverwriteAllDuplicates);
             this.grpDuplicateCheck.Controls.Add(this.rdoOverwriteSelected);
             this.grpDuplicateCheck.Controls.Add(this.rdoOverwriteAll);
             this.grpDuplicateCheck.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -328,16 +328,16 @@ namespace Excel_Uploader.AppForms
             this.rdoUploadUnique.Text = "Upload as unique";
             this.rdoUploadUnique.UseVisualStyleBackColor = true;
             // 
-            // rdoOverwiteAllDuplicates
+            // rdoOverwriteAllDuplicates
             // 
-            this.rdoOverwiteAllDuplicates.AutoSize = true;
-            this.rdoOverwiteAllDuplicates.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.rdoOverwiteAllDuplicates.Location = new System.Drawing.Point(32, 74);
-            this.rdoOverwiteAllDuplicates.Name = "rdoOverwiteAllDuplicates";
-            this.rdoOverwiteAllDuplicates.Size = new System.Drawing.Size(158, 17);
-            this.rdoOverwiteAllDuplicates.TabIndex = 2;
-            this.rdoOverwiteAllDuplicates.Text = "Overwrite all duplicates";
-            this.rdoOverwiteAllDuplicates.UseVisualStyleBackColor = true;
+            this.rdoOverwriteAllDuplicates.AutoSize = true;
+            this.rdoOverwriteAllDuplicates.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdoOverwriteAllDuplicates.Location = new System.Drawing.Point(32, 74);
+            this.rdoOverwriteAllDuplicates.Name = "rdoOverwriteAllDuplicates";
+            this.rdoOverwriteAllDuplicates.Size = new System.Drawing.Size(158, 17);
+            this.rdoOverwriteAllDuplicates.TabIndex = 2;
+            this.rdoOverwriteAllDuplicates.Text = "Overwrite all duplicates";
+            this.rdoOverwriteAllDuplicates.UseVisualStyleBackColor = true;
             // 
             // rdoOverwriteSelected
             // 

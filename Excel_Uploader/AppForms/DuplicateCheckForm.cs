@@ -14,11 +14,9 @@ namespace Excel_Uploader.AppForms
     {
         public List<DataFieldHeader> lstMappingFieldsAndValues = new List<DataFieldHeader>();
         public DuplicateCheckUserOptions.DuplicateSelectedOption userSelectedOption = DuplicateSelectedOption.OverwriteAllField;
-        DataBaseResults dbResult = new DataBaseResults();
         public bool boolSkipCurrentRecord = true;
         public bool boolImageOverwrite = false;
         public bool boolCreateListofDuplicate = true;
-        private List<string> fieldsToCheckDuplicates = new List<string>();
         public static Logger logger = new Logger();
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace Excel_Uploader.AppForms
             string FieldColumn = "";
             string DBValue = "";
             string ExcelValue = "";
-            List<DataFieldHeader> lst_FilteredAssigned_Fields = new List<DataFieldHeader>();
-            lst_FilteredAssigned_Fields = lstMappingFieldsAndValues.Where(s => s.FieldAssignState == true).ToList();
+            List<DataFieldHeader> lst_FilteredAssigned_Fields = lstMappingFieldsAndValues.Where(s => s.FieldAssignState == true).ToList();
             // Rows whose TableName contains these procedure names are left out of the grid, so
             // they cannot be ticked for a selective overwrite.
             lst_FilteredAssigned_Fields = lst_FilteredAssigned_Fields.Where(s => !s.TableName.Contains("Comp_ID")).ToList();
@@ -53,7 +50,7 @@ namespace Excel_Uploader.AppForms
             // This match runs on the full list, not the filtered one, so ParcelID appears even
             // when it is unassigned or belongs to an excluded table; an assigned ParcelID can then
             // show twice.
-            var ListprcID = lstMappingFieldsAndValues.Where(s => s.FieldColumn.ToLower().Replace(" ", "") == "ParcelID".ToLower()).ToList();
+            var parcelIdFields = lstMappingFieldsAndValues.Where(s => s.FieldColumn.ToLower().Replace(" ", "") == "ParcelID".ToLower()).ToList();
 
             for (int i = 0; i < lst_FilteredAssigned_Fields.Count; i++)
             {
@@ -77,14 +74,14 @@ namespace Excel_Uploader.AppForms
                     dgViewFieldMap.Rows[i].DefaultCellStyle.ForeColor = Color.Red;
                 }
             }
-            if (ListprcID.Count > 0)
+            if (parcelIdFields.Count > 0)
             {
                 // The ParcelID row is inserted at the top after the loop, so it always shows
                 // first, labelled "Comps ID" and always red, whether or not its values differ.
                 dgViewFieldMap.Rows.Insert(0);
-                FieldColumn = ListprcID[0].FieldColumn;
-                DBValue = ListprcID[0].DBValue == null ? "" : ListprcID[0].DBValue;
-                ExcelValue = ListprcID[0].ExcelValue == null ? "" : ListprcID[0].ExcelValue;
+                FieldColumn = parcelIdFields[0].FieldColumn;
+                DBValue = parcelIdFields[0].DBValue == null ? "" : parcelIdFields[0].DBValue;
+                ExcelValue = parcelIdFields[0].ExcelValue == null ? "" : parcelIdFields[0].ExcelValue;
                 dgViewFieldMap.Rows[0].Cells["FieldColumn"].Value = "Comps ID";
                 dgViewFieldMap.Rows[0].Cells["FieldColumn"].Tag = FieldColumn;
                 dgViewFieldMap.Rows[0].Cells["DB_Value"].Value = DBValue;
@@ -132,7 +129,7 @@ namespace Excel_Uploader.AppForms
 
                 // Both overwrite-all options force the image overwrite; the image check box is
                 // only read below for the overwrite-selected option.
-                if (rdoOverwriteAll.Checked || rdoOverwiteAllDuplicates.Checked)
+                if (rdoOverwriteAll.Checked || rdoOverwriteAllDuplicates.Checked)
                 {
                     boolImageOverwrite = true;
                 }
@@ -164,7 +161,7 @@ namespace Excel_Uploader.AppForms
 
                 if (userSelectedOption == DuplicateSelectedOption.OverwriteSelectedFields)
                 {
-                    string _FieldColumn = "";
+                    string fieldColumn = "";
                     if (chkImageOverwrite.Checked)
                     {
                         boolImageOverwrite = true;
@@ -175,7 +172,7 @@ namespace Excel_Uploader.AppForms
                     {
                         if (Convert.ToBoolean(dgViewFieldMap.Rows[i].Cells["Select"].Value))
                         {
-                            _FieldColumn = Convert.ToString(dgViewFieldMap.Rows[i].Cells["FieldColumn"].Tag ?? dgViewFieldMap.Rows[i].Cells["FieldColumn"].Value);
+                            fieldColumn = Convert.ToString(dgViewFieldMap.Rows[i].Cells["FieldColumn"].Tag ?? dgViewFieldMap.Rows[i].Cells["FieldColumn"].Value);
                             // Each ticked row rebuilds the whole list, setting SelectedToOverwrite
                             // on entries whose FieldColumn equals that row's label; the "||
                             // s.SelectedToOverwrite" keeps flags set by earlier ticked rows, so
@@ -189,7 +186,7 @@ namespace Excel_Uploader.AppForms
                                 ExcelValue = s.ExcelValue,
                                 FieldAssignState = s.FieldAssignState,
                                 MapName = s.MapName,
-                                SelectedToOverwrite = s.FieldColumn == _FieldColumn || s.SelectedToOverwrite, //Selected fields are overwriting
+                                SelectedToOverwrite = s.FieldColumn == fieldColumn || s.SelectedToOverwrite, //Selected fields are overwriting
                                 FieldName = s.FieldName,
                                 FieldColumn = s.FieldColumn,
                                 DuplicateCheck = s.DuplicateCheck,
@@ -234,7 +231,7 @@ namespace Excel_Uploader.AppForms
             {
                 userSelectedOption = DuplicateSelectedOption.OverwriteSelectedFields;
             }
-            else if (rdoOverwiteAllDuplicates.Checked) //OverwriteAllDuplicates_Radio_Button
+            else if (rdoOverwriteAllDuplicates.Checked) //OverwriteAllDuplicates_Radio_Button
             {
                 userSelectedOption = DuplicateSelectedOption.OverwriteAllDuplicates;
             }

@@ -89,7 +89,6 @@ namespace Excel_Uploader.AppForms
 
         private void LoadMappingNames()
         {
-            List<DataFieldHeader> lstFields = new List<DataFieldHeader>();
             List<DataFieldHeader> lstDataMapNames = dbOperationBLL.GetDataMapNames();
             // The empty first entry stands for "no saved map". Selecting it leaves the current
             // mapping unchanged, because the selection handler ignores blank text.
@@ -124,7 +123,6 @@ namespace Excel_Uploader.AppForms
 
                     dgColData_header.Items.Clear();
                     txtFileLocation.Text = ofd.FileName;
-                    lstExcelFields = new List<DataFieldHeader>();
                     // Lease fields are appended on each file load as well as on load after Add
                     // Field.
                     lstExcelFields = excelManipulate.FetchAllHeaderFromExcel(txtFileLocation.Text);
@@ -257,7 +255,7 @@ namespace Excel_Uploader.AppForms
 
             if (lstTempMappingFields != null
                 && lstTempMappingFields.Count > 0
-                && lstTempMappingFields[0].MapName.ToString().Trim() == cboFieldMapNames.Text.Trim())
+                && lstTempMappingFields[0].MapName.Trim() == cboFieldMapNames.Text.Trim())
             {
                 string DataGridDBFieldName;
                 List<DataFieldHeader> DataMapFieldTemp = new List<DataFieldHeader>();
@@ -275,7 +273,7 @@ namespace Excel_Uploader.AppForms
                         ExcelTemp = lstExcelFields.Where(s => s.DataHeader == DataMapFieldTemp[0].DataHeader).ToList();
                         if (ExcelTemp != null && ExcelTemp.Count > 0)
                         {
-                            dgViewFieldMap.Rows[i].Cells["dgColData_header"].Value = Convert.ToString(ExcelTemp[0].DataHeader);
+                            dgViewFieldMap.Rows[i].Cells["dgColData_header"].Value = ExcelTemp[0].DataHeader;
                             dgViewFieldMap.Rows[i].Cells["dgColDuplicate_check"].Value = DataMapFieldTemp[0].DuplicateCheck;
                         }
                         else
@@ -655,10 +653,10 @@ namespace Excel_Uploader.AppForms
 
                         // Only records flagged canUpload are written. Records kept only for the
                         // duplicate list stay in uploadableRecords for the export step.
-                        List<UploadRecordEntity> uploadReords = uploadableRecords.Where(s => s.canUpload == true).Select(s => s).ToList();
+                        List<UploadRecordEntity> uploadRecords = uploadableRecords.Where(s => s.canUpload == true).ToList();
 
-                        AddPropertyImage(uploadReords);
-                        dbResult = dbOperationBLL.SaveOrUpdateExcelDataToDB(uploadReords, TableProcedures.Comps_Table.ToString(), pgbLoading);
+                        AddPropertyImage(uploadRecords);
+                        dbResult = dbOperationBLL.SaveOrUpdateExcelDataToDB(uploadRecords, TableProcedures.Comps_Table.ToString(), pgbLoading);
 
                         if (dbResult.IsSuccess)
                         {
@@ -704,20 +702,19 @@ namespace Excel_Uploader.AppForms
 
             // Reads from all collected records, not just the uploaded ones, so duplicates the user
             // chose not to update still reach the export.
-            List<UploadRecordEntity> lstDuplicates = uploadableRecords.Where(s => s.CreateDuplicateList == true).Select(s => s).ToList();
+            List<UploadRecordEntity> lstDuplicates = uploadableRecords.Where(s => s.CreateDuplicateList == true).ToList();
             if (lstDuplicates.Count > 0 && DialogResult.Yes == MessageCatalog.ShowYesNoMessage("Do you want to export the duplicate list to excel?",lstDuplicates.Count+" Duplicate Record"))
             {
                 try
                 {
                     Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
                     xlApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlWBATemplate.xlWBATWorksheet);
-                    Microsoft.Office.Interop.Excel.Sheets excelSheets = null;
-                    excelSheets = xlApp.Sheets;
+                    Microsoft.Office.Interop.Excel.Sheets excelSheets = xlApp.Sheets;
                     ((Microsoft.Office.Interop.Excel.Worksheet)excelSheets.Add(excelSheets[1], Type.Missing, Type.Missing, Type.Missing)).Name = "Duplicate_List"; //Name of excel worksheet
                     int rowIndex = 1; //Arrangement in the excel worksheet
 
                     //Retrieving List of fields
-                    List<DataFieldHeader> ExportFields = lstDuplicates[0].MappedFieldValues.Where(s => s.FieldAssignState == true).Select(s => s).ToList();
+                    List<DataFieldHeader> ExportFields = lstDuplicates[0].MappedFieldValues.Where(s => s.FieldAssignState == true).ToList();
 
                     //Assigning headers of the mapped fields
                     xlApp.Cells[rowIndex, 1] = "Data source";
@@ -737,7 +734,7 @@ namespace Excel_Uploader.AppForms
                         // The bar is advanced once for the Excel row and once for the Database
                         // row.
                         pgbLoading.Value += 1;
-                        ExportFields = lstDuplicates[iterator].MappedFieldValues.Where(s => s.FieldAssignState == true).Select(s => s).ToList();
+                        ExportFields = lstDuplicates[iterator].MappedFieldValues.Where(s => s.FieldAssignState == true).ToList();
                         xlApp.Cells[rowIndex, 1] = "Excel data";
                         for (int colIndex = 0; colIndex < ExportFields.Count; colIndex++)
                         {
@@ -775,19 +772,19 @@ namespace Excel_Uploader.AppForms
 
         private void AddPropertyImage(List<UploadRecordEntity> UploadableRecords)
         {
-            foreach (UploadRecordEntity dataRcord in UploadableRecords)
+            foreach (UploadRecordEntity dataRecord in UploadableRecords)
             {
-                dataRcord.PropertyImageLocation = null;
+                dataRecord.PropertyImageLocation = null;
                 // An image path is attached only when the user chose to overwrite the image or the
                 // record is uploaded as new. In every other case PropertyImageLocation stays null.
-                if (dataRcord.OverWriteImage || dataRcord.uploadType == DuplicateCheckUserOptions.UploadOption.InsertNewRecord)//if overwrite image data will inserted in to the comps
+                if (dataRecord.OverWriteImage || dataRecord.uploadType == DuplicateCheckUserOptions.UploadOption.InsertNewRecord)//if overwrite image data will inserted in to the comps
                 {
                     // The image path comes from the field named FilePath, compared
                     // case-insensitively. A blank value leaves the location null.
-                    string getImagePath = dataRcord.MappedFieldValues.Where(s => s.FieldName.ToLower() == "FilePath".ToLower()).Select(s => s.ExcelValue).FirstOrDefault();
+                    string getImagePath = dataRecord.MappedFieldValues.Where(s => s.FieldName.ToLower() == "FilePath".ToLower()).Select(s => s.ExcelValue).FirstOrDefault();
 
                     if (!string.IsNullOrWhiteSpace(getImagePath))
-                        dataRcord.PropertyImageLocation = getImagePath.Trim();
+                        dataRecord.PropertyImageLocation = getImagePath.Trim();
 
                 }
             }
@@ -804,14 +801,13 @@ namespace Excel_Uploader.AppForms
             // DuplicateCheck flags on lstCompsDBFields are set by GetFieldsToCheckDuplicate. The
             // upload click runs that after ValidateFieldMapping has cleared them, so the flags
             // reflect the grid as it is at upload time.
-            List<DataFieldHeader> lstFieldsToCheckDuplicates = lstCompsDBFields.Where(s => s.DuplicateCheck == true).Select(s => s).ToList();
+            List<DataFieldHeader> lstFieldsToCheckDuplicates = lstCompsDBFields.Where(s => s.DuplicateCheck == true).ToList();
             UserSelectedOption = DuplicateCheckUserOptions.DuplicateSelectedOption.Empty;
             for (int iterator = 0; iterator < ExcelData.Count; iterator++)
             {
                 try
                 {
-                    List<DataFieldHeader> MappedFieldsAllRecords = new List<DataFieldHeader>();
-                    MappedFieldsAllRecords = GetNewObject(lstCompsDBFields);
+                    List<DataFieldHeader> MappedFieldsAllRecords = GetNewObject(lstCompsDBFields);
                     // Each record works on its own copy of the field list, so values from one row
                     // never leak into the next.
                     MappedFieldsAllRecords = ExcelOperationsBLL.FillExcelDataRowValuesToList(MappedFieldsAllRecords, ExcelData[iterator]);
@@ -878,13 +874,11 @@ namespace Excel_Uploader.AppForms
             {
                 if (UserSelectedOption == DuplicateCheckUserOptions.DuplicateSelectedOption.Empty)
                 {
-                    Image _image = null;
-
                     // Only the first matching database row is compared. Its Image and ID columns
                     // are read, so the duplicate query must return both.
-                    _image = GetImagefromBytes(DBDuplicateRecord[0]["Image"]);
+                    Image image = GetImagefromBytes(DBDuplicateRecord[0]["Image"]);
 
-                    using (DuplicateCheckForm duplicateRecordForm = new DuplicateCheckForm(MappedFieldsAllRecords, _image))
+                    using (DuplicateCheckForm duplicateRecordForm = new DuplicateCheckForm(MappedFieldsAllRecords, image))
                     {
                         duplicateRecordForm.ShowDialog();
                         // This flag is kept in a field, so under OverwriteAllDuplicates or
@@ -1062,7 +1056,6 @@ namespace Excel_Uploader.AppForms
         private bool GetFieldsToCheckDuplicate()
         {
             bool boolChecked = false;
-            List<DataFieldHeader> lstFieldsToCheckDuplicates = new List<DataFieldHeader>();
             string DBFieldHeader = "";
             for (int iterator = 0; iterator < dgViewFieldMap.Rows.Count; iterator++)
             {
@@ -1133,13 +1126,11 @@ namespace Excel_Uploader.AppForms
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                List<TestReportFields> lstTestErrors = new List<TestReportFields>();
                 // The whole first sheet is reloaded on every Test, replacing rows from any earlier
                 // run.
-                excelData = new List<DataRow>();
                 excelData = excelManipulate.FetchDataFromExcel(txtFileLocation.Text);
                 Set_pgbLoadingVisibleStatus();
-                lstTestErrors = excelManipulate.Validate_ExcelData(lstCompsDBFields, excelData, pgbLoading);
+                List<TestReportFields> lstTestErrors = excelManipulate.Validate_ExcelData(lstCompsDBFields, excelData, pgbLoading);
                 Set_pgbLoadingVisibleStatus();
 
 
