@@ -7,10 +7,10 @@ namespace CommonUtilities.DapperModels
     /// Maps to the improv table; ID carries KeyAttribute, so Dapper.Contrib treats it as the
     /// database-generated key and leaves it out of inserts.
     /// </summary>
-    [TableAttribute("improv")]
+    [Table("improv")]
     public class ImprovModel : IImprovModel
     {
-        [KeyAttribute]
+        [Key]
         public int ID { get; set; }
         public int ParcelID { get; set; }
         public double? MultifamilyGBA { get; set; }

@@ -7,7 +7,7 @@ namespace CommonUtilities.DapperModels
     /// Dapper.Contrib maps this class to the mfleasesum table by the name given here, not by the
     /// class name.
     /// </summary>
-    [TableAttribute("mfleasesum")]
+    [Table("mfleasesum")]
     public class MFLeaseSumModel : IMFLeaseSumModel
     {
         /// <summary>
@@ -23,7 +23,7 @@ namespace CommonUtilities.DapperModels
         public double? MFRentPerSFMin { get; set; }
         public double? MFRentPerSFMax { get; set; }
         /// <summary>
-        /// The per-month bounds sit beside the per-SF bounds on line 18, and nothing here keeps one
+        /// The per-month bounds sit beside the per-SF bounds above, and nothing here keeps one
         /// set in step with the other when either is written.
         /// </summary>
         public double? MFRentPerSfPerMoMin { get; set; }

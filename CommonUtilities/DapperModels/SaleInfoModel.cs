@@ -7,10 +7,10 @@ namespace CommonUtilities.DapperModels
     /// Maps to the SaleInfo table; Id carries KeyAttribute, so Dapper.Contrib treats it as a
     /// database-generated key and leaves it out of inserts.
     /// </summary>
-    [TableAttribute("SaleInfo")]
+    [Table("SaleInfo")]
     public class SaleInfoModel : ISaleInfoModel
     {
-        [KeyAttribute]
+        [Key]
         public int Id { get; set; }
         public int ParcelID { get; set; }
         public string Grantor { get; set; }

@@ -6,10 +6,10 @@ namespace CommonUtilities.DapperModels
     /// <summary>
     /// Maps to the Site table; Id is the generated key and is left out of Dapper.Contrib inserts.
     /// </summary>
-    [TableAttribute("Site")]
+    [Table("Site")]
     public class SiteModel : ISiteModel
     {
-        [KeyAttribute]
+        [Key]
         public int Id { get; set; }
         /// <summary>
         /// Spelled ParcelId here but ParcelID on the other models, so code that matches column

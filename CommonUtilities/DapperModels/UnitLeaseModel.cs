@@ -4,9 +4,9 @@ using System;
 namespace CommonUtilities.DapperModels
 {
     /// <summary>
-    /// Maps to the unitlease table; the file is named UnidLease but the class is UnitLeaseModel.
+    /// Maps to the unitlease table.
     /// </summary>
-    [TableAttribute("unitlease")]
+    [Table("unitlease")]
     public class UnitLeaseModel : IUnitLeaseModel
     {
         /// <summary>
